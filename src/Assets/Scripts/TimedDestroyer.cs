@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class TimedDestroyer : MonoBehaviour {
+	[SerializeField] float time;
+	void Awake () {
+		Destroy (gameObject, time);
+	}
+}
