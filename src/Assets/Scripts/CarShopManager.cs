@@ -521,9 +521,9 @@ public class CarShopManager : MonoBehaviour {
 			PlayerPrefs.SetFloat (currentCar + "CurrentCarAttraction" , stockCarProperties.stockCarAttraction);
 			PlayerPrefs.SetFloat (currentCar + "CurrentCarPointMultiplier" , stockCarProperties.stockLevelPointMultiplier);
 			
-			PlayerPrefs.SetString (currentCar + "CurrentFrontWindowSticker" , "000");
-			PlayerPrefs.SetString (currentCar + "CurrentRearWindowSticker" , "000");
-			PlayerPrefs.SetString (currentCar + "CurrentSideWindowSticker" , "000");
+			PlayerPrefs.SetString (currentCar + "CurrentFrontWindowStickerID" , "000");
+			PlayerPrefs.SetString (currentCar + "CurrentBackWindowStickerID" , "000");
+			PlayerPrefs.SetString (currentCar + "CurrentSideWindowStickerID" , "000");
 			
 			PlayerPrefs.SetString (currentCar + "CurrentFrontWindowStickerType" , "Texts");
 			PlayerPrefs.SetString (currentCar + "CurrentBackWindowStickerType" , "Texts");

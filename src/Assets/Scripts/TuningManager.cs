@@ -1704,7 +1704,7 @@ public class TuningManager : MonoBehaviour
                 selectorDots[i] = Instantiate(selectorDot, partSelectorDots.transform);
                 selectorDots[i].transform.localPosition = new Vector3(0, i * -dotDistance, 0);
                 selectorDots[i].transform.localScale = new Vector3(1, 1, 1);
-                if (TheManager.currentVinylType == "LegendaryVinyls")
+                if (TheManager.currentVinylType == "Legendary")
                 {
                     if(currentShowingTextures[i].name == TheManager.currentVinylID)
                     {

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class ArrowsControlButton : MonoBehaviour {
+	public bool lpressing, rpressing;
+}

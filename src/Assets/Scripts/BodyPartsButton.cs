@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class BodyPartsButton : MonoBehaviour {
+	public string partsNameLocal;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CarCollision : MonoBehaviour {
+	public bool grounded, firstTimeGrounded, touched;
+	public MenuController menuController;
+}

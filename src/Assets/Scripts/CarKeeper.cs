@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CarKeeper : MonoBehaviour {
+	public Transform hoodCameraTransform;
+	public Transform insideCameraTransform;
+}

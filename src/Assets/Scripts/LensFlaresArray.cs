@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class LensFlaresArray : MonoBehaviour {
+	public GameObject brakelights, backlights, reverselights, indicators, headlights;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MiscPartKeeper : MonoBehaviour {
+	public GameObject steeringWheel;
+	public GameObject speedometerParent;
+}

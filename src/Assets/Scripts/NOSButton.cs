@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class NOSButton : MonoBehaviour {
+	public static bool pressed;
+	public static float extraNos;
+}

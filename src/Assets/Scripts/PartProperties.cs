@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PartProperties : MonoBehaviour {
+	public string partNo;
+	public int price;
+}

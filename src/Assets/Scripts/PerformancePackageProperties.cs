@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PerformancePackageProperties : MonoBehaviour {
+	public UILabel packageNameLabel, packageNumberLabel;
+	public GameObject installedParent, lockedParent;
+}

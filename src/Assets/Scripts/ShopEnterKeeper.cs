@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ShopEnterKeeper : MonoBehaviour {
+	public SceneLoadButton button;
+	public UILabel title, descriptionLabel;
+	public UITexture shopIcon;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class SpeedometerKeeper : MonoBehaviour {
+	public Transform speedArrow, rpmArrow;
+}
