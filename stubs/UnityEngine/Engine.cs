@@ -23,6 +23,24 @@ namespace UnityEngine
 		// The host builds a scene by name when SceneManager.LoadScene asks for one.
 		public static Action<string> SceneBuilder;
 
+		// The objects of the current scene that are active, in the order they were made.
+		public static GameObject[] Live()
+		{
+			return objects.FindAll(g => g.activeInHierarchy).ToArray();
+		}
+
+		// Ends the current scene at once: its objects, coroutines, invocations and touches go.
+		public static void Clear()
+		{
+			pendingScene = null;
+			foreach (GameObject g in objects.ToArray())
+				if (g.transform.parent == null && !g.isAsset) g.DestroyNow();
+			coroutines.Clear();
+			invocations.Clear();
+			destroyQueue.Clear();
+			touching.Clear();
+		}
+
 		class Invocation
 		{
 			public MonoBehaviour owner;
@@ -76,12 +94,7 @@ namespace UnityEngine
 			if (pendingScene != null)
 			{
 				string scene = pendingScene;
-				pendingScene = null;
-				foreach (GameObject g in objects.ToArray())
-					if (g.transform.parent == null && !g.isAsset) g.DestroyNow();
-				destroyQueue.Clear();
-				touching.Clear();
-				Time.timeScale = 1f;
+				Clear();
 				if (SceneBuilder != null) SceneBuilder(scene);
 			}
 		}
@@ -174,7 +187,7 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Report(Exception e)
+		public static void Report(Exception e)
 		{
 			errors.Add(e);
 			Log(e.GetType().Name + ": " + e.Message + FirstFrame(e));
@@ -206,8 +219,8 @@ namespace UnityEngine
 		static bool Ready(Coroutine co)
 		{
 			object w = co.waitingFor;
-			if (w is WaitForSeconds) return Time.time >= co.resumeAt;
-			if (w is WaitForSecondsRealtime) return Time.unscaledTime >= co.resumeAt;
+			if (w is WaitForSeconds) return Time.time + 1e-4f >= co.resumeAt;
+			if (w is WaitForSecondsRealtime) return Time.unscaledTime + 1e-4f >= co.resumeAt;
 			if (w is Coroutine inner) return inner.done;
 			return co.lastFrame < Time.frameCount;
 		}
@@ -261,7 +274,7 @@ namespace UnityEngine
 			foreach (Invocation i in invocations.ToArray())
 			{
 				if (i.owner.destroyed) { invocations.Remove(i); continue; }
-				if (Time.time < i.due || !i.owner.gameObject.activeInHierarchy) continue;
+				if (Time.time + 1e-4f < i.due || !i.owner.gameObject.activeInHierarchy) continue;
 				if (i.repeat > 0f) i.due += i.repeat; else invocations.Remove(i);
 				Call(i.owner, i.method);
 			}
@@ -365,7 +378,7 @@ namespace UnityEngine
 		{
 			for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsInitOnly && !f.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(f.FieldType))
+					if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && !typeof(Delegate).IsAssignableFrom(f.FieldType))
 						yield return f;
 		}
 
