@@ -130,8 +130,11 @@ wait <seconds>                  run frames";
 	{
 		int bracket = part.IndexOf('[');
 		string name = bracket < 0 ? part : part.Substring(0, bracket);
-		MemberInfo m = Member(type, name) ?? throw new Exception("no member " + type.Name + "." + name);
-		object value = m is FieldInfo f ? f.GetValue(target) : ((PropertyInfo)m).GetValue(target);
+		MemberInfo m = Member(type, name);
+		object value;
+		if (m != null) value = m is FieldInfo f ? f.GetValue(target) : ((PropertyInfo)m).GetValue(target);
+		else if (target is GameObject || target is Component) value = ((target as Component)?.gameObject ?? (GameObject)target).GetComponent(FindType(name));
+		else throw new Exception("no member " + type.Name + "." + name);
 		if (bracket >= 0) value = ((IList)value)[int.Parse(part.Substring(bracket + 1).TrimEnd(']'))];
 		return value;
 	}

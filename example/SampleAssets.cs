@@ -80,6 +80,14 @@ public static class SampleAssets
 		for (int i = 0; i < tyreSizes.Length; i++) Part("Wheels/Tires/Stock/" + tyreSizes[i] + "_Tire", tyreSizes[i], i * 100);
 		foreach (string vinyl in new[] { "Plain/000", "Plain/001", "Plain/002", "Legendary/000", "Legendary/001" })
 			Resources.Register("Vinyls/" + vinyl, new Texture2D { name = vinyl.Substring(vinyl.IndexOf('/') + 1) });
+		GameObject package = Prefab("MenuObjects/PerformancePackage");
+		PerformancePackageProperties packageProperties = package.AddComponent<PerformancePackageProperties>();
+		packageProperties.packageNameLabel = Child(package, "packageNameLabel", Vector3.zero).AddComponent<UILabel>();
+		packageProperties.packageNumberLabel = Child(package, "packageNumberLabel", Vector3.zero).AddComponent<UILabel>();
+		packageProperties.installedParent = Child(package, "installedParent", Vector3.zero);
+		packageProperties.installedParent.SetActive(false);
+		packageProperties.lockedParent = Child(package, "lockedParent", Vector3.zero);
+		package.AddComponent<TweenScale>().enabled = false;
 		Resources.Register("Audios/Claps/Clap", new AudioClip { name = "Clap", length = 1f });
 		Resources.Register("Audios/TuningShop/InstallPart/Install", new AudioClip { name = "Install", length = 1f });
 	}

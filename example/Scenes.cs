@@ -9,6 +9,7 @@ public static class Scenes
 	static readonly Dictionary<string, Action> table = new Dictionary<string, Action>
 	{
 		{ "CarShop", CarShop },
+		{ "TuningShop", TuningShop },
 	};
 
 	public static void Build(string name)
@@ -54,6 +55,79 @@ public static class Scenes
 		shop.requiredLevelLabel.transform.SetParent(shop.lockedParent.transform);
 		Hidden(shop.confirmationParent, shop.notEnoughCashParent, shop.purchasedParent, shop.lockedParent, shop.lookMenuParent,
 			shop.cameraAroundButton, shop.electricIcon, shop.deliverLockedSprite, shop.doubleStreetPointsParent);
+		Activate(manager);
+	}
+
+	// A row of menu buttons, each carrying the name the code switches on.
+	static GameObject[] Buttons(out GameObject row, string parent, params string[] names)
+	{
+		GameObject buttons = row = new GameObject(parent);
+		row.AddComponent<UICenterOnChild>();
+		return Array.ConvertAll(names, n =>
+		{
+			GameObject button = new GameObject(n);
+			button.transform.SetParent(buttons.transform, false);
+			button.AddComponent<UIButton>();
+			button.AddComponent<BodyPartsButton>().partsNameLocal = n;
+			return button;
+		});
+	}
+
+	static SliderPercentage Percentage(GameObject slider, string label)
+	{
+		SliderPercentage percentage = slider.AddComponent<SliderPercentage>();
+		percentage.slider = slider.AddComponent<UISlider>();
+		percentage.label = new GameObject(label).AddComponent<UILabel>();
+		return percentage;
+	}
+
+	static void TuningShop()
+	{
+		GameObject manager = Manager("TuningManager");
+		TuningManager tuning = manager.AddComponent<TuningManager>();
+		tuning.buttonSprites = Array.ConvertAll(new[] { "BODY PARTS", "VISUAL", "PERFORMANCE" }, n =>
+		{
+			GameObject sprite = new GameObject(n);
+			sprite.AddComponent<MainGarageButtonProperties>().buttonName = n;
+			return sprite;
+		});
+		tuning.bodyPartButtons = Buttons(out tuning.bodyPartButtonsParent, "bodyPartButtonsParent", "RIMS", "REAR BUMPERS", "FRONT BUMPERS", "SIDE SKIRTS", "WIDE BODIES", "HOODS", "ROOF SCOOPS", "SPOILERS");
+		tuning.rimButtons = Buttons(out tuning.rimButtonsParent, "rimButtonsParent", "STREET RIMS", "RACING RIMS", "CLASSIC RIMS", "DEEP DISH RIMS", "FUTURISTIC RIMS");
+		tuning.visualMainButtons = Buttons(out tuning.visualMainButtonsParent, "visualMainButtonsParent", "BASE PAINT", "VINYLS", "WINDOW TINT", "METAL PLATING");
+		tuning.bodyPaintingButtons = Buttons(out tuning.bodyPaintingButtonsParent, "bodyPaintingButtonsParent", "FULL-BODY PAINT", "REAR BUMPER PAINT", "FRONT BUMPER PAINT", "SIDE SKIRTS PAINT",
+			"WIDE BODY PAINT", "DOORS PAINT", "HOOD PAINT", "HOOD INLET PAINT", "ROOF PAINT", "ROOF SCOOP PAINT", "TRUNK LID PAINT", "SPOILER PAINT", "RIM PAINT", "CALIPER PAINT");
+		tuning.vinylButtons = Buttons(out tuning.vinylButtonsParent, "vinylButtonsParent", "PLAIN VINYLS", "LEGENDARY VINYLS");
+		tuning.windowsButtons = Buttons(out tuning.windowsButtonsParent, "windowsButtonsParent", "FULL WINDOW TINT", "FRONT WINDOW TINT", "REAR WINDOW TINT", "SIDE WINDOW TINT");
+		tuning.metalPlatingButtons = Buttons(out tuning.metalPlatingButtonsParent, "metalPlatingButtonsParent", "FULL-BODY METAL", "REAR BUMPER METAL", "FRONT BUMPER METAL", "SIDE SKIRTS METAL",
+			"WIDE BODY METAL", "DOORS METAL", "HOOD METAL", "HOOD INLET METAL", "ROOF METAL", "ROOF SCOOP METAL", "TRUNK LID METAL", "SPOILER METAL", "RIMS METAL");
+		tuning.performanceButtons = Buttons(out tuning.performanceButtonsParent, "performanceButtonsParent", "ENGINE", "TRANSMISSION", "GEARBOX", "NITROUS OXIDE", "TURBOCHARGER", "SUPERCHARGER", "STEERING SYSTEM", "TIRES", "SUSPENSIONS");
+		tuning.packageCount = 6;
+		tuning.packageDistance = 170f;
+		tuning.colorSetterParent = new GameObject("colorSetterParent");
+		GameObject colorSetter = new GameObject("ColorSetter");
+		colorSetter.transform.SetParent(tuning.colorSetterParent.transform, false);
+		tuning.tuningColorSetter = colorSetter.AddComponent<TuningColorSetter>();
+		tuning.softnessSlider = new GameObject("softnessSlider");
+		tuning.softnessPercentage = Percentage(tuning.softnessSlider, "softnessPercentageLabel");
+		tuning.windowTintSlider = new GameObject("windowTintSlider");
+		tuning.windowTintPercentage = Percentage(tuning.windowTintSlider, "windowTintPercentageLabel");
+		SceneFields.Fill(tuning);
+		Hidden(tuning.colorSetterParent, tuning.softnessSlider, tuning.windowTintSlider, tuning.confirmParent, tuning.notEnoughCashParent,
+			tuning.tuningParent, tuning.rimButtonsParent, tuning.visualMainButtonsParent, tuning.bodyPaintingButtonsParent, tuning.vinylButtonsParent,
+			tuning.windowsButtonsParent, tuning.metalPlatingButtonsParent, tuning.performanceButtonsParent, tuning.bodyPartButtonsParent,
+			tuning.installButton, tuning.installedSprite, tuning.costParent, tuning.metallicParent, tuning.rimSizeSetterParent, tuning.selectorDotsParent,
+			tuning.performanceInfoParent, tuning.performanceLockedInfoParent, tuning.performanceUnlockedInfoParent, tuning.performanceSelectorParent, tuning.clickedSprite);
+		tuning.buttonNameLabel.text = "BODY PARTS";
+		foreach (UILabel label in new[] { tuning.mainCashLabel, tuning.mainSpLabel, tuning.mainDiamondLabel, tuning.mainKMLabel, tuning.buttonNameLabel })
+			label.transform.SetParent(tuning.mainParent.transform);
+		tuning.partNameLabel.transform.SetParent(tuning.tuningParent.transform);
+		tuning.selectorUpArrow.transform.SetParent(tuning.selectorDotsParent.transform);
+		tuning.selectorDownArrow.transform.SetParent(tuning.selectorDotsParent.transform);
+		tuning.cashLabel.transform.SetParent(tuning.tuningParent.transform);
+		tuning.costLabel.transform.SetParent(tuning.costParent.transform);
+		tuning.installedSpriteLabel.transform.SetParent(tuning.installedSprite.transform);
+		tuning.installButtonLabel.transform.SetParent(tuning.installButton.transform);
+		tuning.performanceRequiredLevelLabel.transform.SetParent(tuning.performanceLockedInfoParent.transform);
 		Activate(manager);
 	}
 }

@@ -3,9 +3,13 @@ using System.Linq;
 // Plays commands through the example host, as a user would type them, and gives back what it printed.
 public static class Play
 {
+	// What the game threw, or a command the host could not carry out, fails the test.
 	public static string Run(params string[] lines)
 	{
-		return string.Join("\n", lines.Select(Host.Run).Where(o => o.Length > 0));
+		string output = string.Join("\n", lines.Select(Host.Run).Where(o => o.Length > 0));
+		Xunit.Assert.DoesNotContain("Exception: ", output);
+		Xunit.Assert.DoesNotContain("error: ", output);
+		return output;
 	}
 
 	public static string NewGame(params string[] lines)
