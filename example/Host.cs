@@ -208,7 +208,7 @@ wait <seconds>                  run frames";
 		if (path == null)
 		{
 			foreach (GameObject g in Engine.Live())
-				foreach (UILabel label in g.GetComponentsInChildren<UILabel>().Where(l => l.gameObject == g && l.enabled && l.text.Length > 0))
+				foreach (UILabel label in g.GetComponentsInChildren<UILabel>().Where(l => l.gameObject == g && l.enabled && l.text.Length > 0 && Alpha(l.transform) > 0f))
 					output.AppendLine(g.name + ": " + label.text.Replace("\n", " "));
 			return;
 		}
@@ -216,11 +216,25 @@ wait <seconds>                  run frames";
 		output.AppendLine(path + " = " + Format(name == null ? target : Get(target, type, name)));
 	}
 
+	// NGUI draws a widget with its own alpha times that of the widgets and panels above it.
+	static float Alpha(Transform t)
+	{
+		float alpha = 1f;
+		for (; t != null; t = t.parent)
+		{
+			UIWidget widget = t.gameObject.GetComponent<UIWidget>();
+			UIPanel panel = t.gameObject.GetComponent<UIPanel>();
+			alpha *= (widget != null ? widget.alpha : 1f) * (panel != null ? panel.alpha : 1f);
+		}
+		return alpha;
+	}
+
 	static string Format(object value)
 	{
 		if (value == null || value is UnityEngine.Object o && o == null) return "null";
 		if (value is float f) return f.ToString("0.###", CultureInfo.InvariantCulture);
 		if (value is string s) return s;
+		if (value is UnityEngine.Object named) return named.name;
 		if (value is IEnumerable list) return "[" + string.Join(", ", list.Cast<object>().Select(Format)) + "]";
 		return value.ToString();
 	}

@@ -80,6 +80,12 @@ public static class SampleAssets
 		for (int i = 0; i < tyreSizes.Length; i++) Part("Wheels/Tires/Stock/" + tyreSizes[i] + "_Tire", tyreSizes[i], i * 100);
 		foreach (string vinyl in new[] { "Plain/000", "Plain/001", "Plain/002", "Legendary/000", "Legendary/001" })
 			Resources.Register("Vinyls/" + vinyl, new Texture2D { name = vinyl.Substring(vinyl.IndexOf('/') + 1) });
+		foreach (string car in cars) CarPrefab(car);
+		GameObject camera = Prefab("RCCCamera");
+		camera.AddComponent<RCC_Camera>();
+		Child(camera, "Pivot", Vector3.zero);
+		Prefab("Misc/NavArrow").AddComponent<NavArrow>();
+		for (int league = 0; league < TheManager.leagues.Length; league++) EventsParent(league);
 		GameObject package = Prefab("MenuObjects/PerformancePackage");
 		PerformancePackageProperties packageProperties = package.AddComponent<PerformancePackageProperties>();
 		packageProperties.packageNameLabel = Child(package, "packageNameLabel", Vector3.zero).AddComponent<UILabel>();
@@ -122,5 +128,63 @@ public static class SampleAssets
 		stock.stockCarViewDistance = 6f;
 		stock.stockLevelPointMultiplier = 1 + electricLevel;
 		stock.stockCarAttraction = 10f * level;
+	}
+
+	// The gameplay car: controller, wheel colliders with calipers, body, keepers, lights, camera config.
+	static void CarPrefab(string id)
+	{
+		GameObject car = Prefab("CarPrefabs/" + id + "_Car");
+		RCC_CarControllerV3 controller = car.AddComponent<RCC_CarControllerV3>();
+		car.AddComponent<Rigidbody>().mass = 1200f;
+		car.AddComponent<CarCollision>();
+		PartKeeperSimple body = Body(car);
+		RCC_WheelCollider[] wheels = new RCC_WheelCollider[4];
+		for (int i = 0; i < 4; i++)
+		{
+			wheels[i] = Child(car, "WheelCollider" + i, body.wheelPositions[i].transform.localPosition).AddComponent<RCC_WheelCollider>();
+			Child(wheels[i].gameObject, "Caliper", Vector3.zero).tag = "caliper";
+		}
+		controller.FrontLeftWheelCollider = wheels[0];
+		controller.FrontRightWheelCollider = wheels[1];
+		controller.RearLeftWheelCollider = wheels[2];
+		controller.RearRightWheelCollider = wheels[3];
+		CarKeeper keeper = car.AddComponent<CarKeeper>();
+		keeper.hoodCameraTransform = Child(car, "HoodCamera", new Vector3(0, 1.2f, 1f)).transform;
+		keeper.insideCameraTransform = Child(car, "InsideCamera", new Vector3(-0.4f, 1.1f, 0f)).transform;
+		LensFlaresArray lights = car.AddComponent<LensFlaresArray>();
+		lights.brakelights = Child(car, "BrakeLights", Vector3.zero);
+		lights.backlights = Child(car, "BackLights", Vector3.zero);
+		lights.reverselights = Child(car, "ReverseLights", Vector3.zero);
+		lights.indicators = Child(car, "Indicators", Vector3.zero);
+		lights.headlights = Child(car, "HeadLights", Vector3.zero);
+		car.AddComponent<RCC_CameraConfig>();
+		Child(car, "c", new Vector3(0, 1f, 0));
+	}
+
+	// A league's events, one of each type, placed apart.
+	static void EventsParent(int league)
+	{
+		GameObject parent = Prefab("Events/" + league + "_EventsParent");
+		EventKeeper keeper = parent.AddComponent<EventKeeper>();
+		keeper.eventLevel = league;
+		keeper.speedCameras = new[] { Event(parent, "SpeedCamera", new Vector3(100, 0, 0), 500 + league * 100, 5) };
+		keeper.timeTrials = new[] { Event(parent, "TimeTrial", new Vector3(0, 0, 100), 1000 + league * 200, 10) };
+		keeper.parkours = new[] { Event(parent, "Parkour", new Vector3(-100, 0, 0), 800 + league * 200, 8) };
+		keeper.streetShows = new[] { Event(parent, "StreetShow", new Vector3(0, 0, -100), 900 + league * 200, 9) };
+		keeper.driftExtremes = new[] { Event(parent, "DriftExtreme", new Vector3(100, 0, 100), 1200 + league * 200, 12) };
+	}
+
+	static GameObject Event(GameObject parent, string type, Vector3 position, int cash, int cups)
+	{
+		GameObject e = Child(parent, type, position);
+		EventProperties properties = e.AddComponent<EventProperties>();
+		properties.eventType = type;
+		properties.eventNo = 1;
+		properties.eventName = type.ToUpperInvariant() + " 1";
+		properties.cashReward = cash;
+		properties.cupReward = cups;
+		properties.time = 30f;
+		properties.requiredPointsToComplete = 1000;
+		return e;
 	}
 }

@@ -10,6 +10,7 @@ public static class Scenes
 	{
 		{ "CarShop", CarShop },
 		{ "TuningShop", TuningShop },
+		{ "FreeRoam", FreeRoam },
 	};
 
 	public static void Build(string name)
@@ -128,6 +129,55 @@ public static class Scenes
 		tuning.installedSpriteLabel.transform.SetParent(tuning.installedSprite.transform);
 		tuning.installButtonLabel.transform.SetParent(tuning.installButton.transform);
 		tuning.performanceRequiredLevelLabel.transform.SetParent(tuning.performanceLockedInfoParent.transform);
+		Activate(manager);
+	}
+
+	static void Under(GameObject parent, params Component[] children)
+	{
+		foreach (Component child in children) child.transform.SetParent(parent.transform);
+	}
+
+	static void FreeRoam()
+	{
+		GameObject manager = Manager("GamePlayManager");
+		GamePlayManager gpm = manager.AddComponent<GamePlayManager>();
+		MenuController menu = manager.AddComponent<MenuController>();
+		gpm.carStartTransform = new GameObject("CarStart").transform;
+		gpm.timeTrialName = "TIME TRIAL";
+		gpm.streetShowName = "SMASH-X";
+		gpm.parkourName = "PARKOUR";
+		gpm.driftExtremeName = "DRIFT-X";
+		gpm.timeTrialDescription = "Pass every checkpoint before the time is up.";
+		gpm.streetShowDescription = "Smash enough props before the time is up.";
+		gpm.parkourDescription = "Reach the last checkpoint.";
+		gpm.driftExtremeDescription = "Drift enough to collect the required points.";
+		menu.gpm = gpm;
+		menu.controllerActivatedColor = Color.gray;
+		menu.controllerDefaultColor = Color.black;
+		SceneFields.Fill(gpm);
+		SceneFields.Fill(menu);
+		menu.KMHLabels = new[] { menu.speedUnitLabel };
+		menu.KMLabels = new[] { new GameObject("driveUnitLabel").AddComponent<UILabel>() };
+		menu.speedUnitLabel.text = "KMH";
+		Hidden(menu.pauseParent, menu.shopEnterParent, menu.eventTriggerParent, menu.triggerParent, menu.startParent, menu.tooSlowParent,
+			menu.speedCameraInfoParent, menu.speedCapturedParent, menu.finishedParent, menu.timerParent, menu.timeisupParent, menu.starterWaitParent,
+			menu.flash, menu.gravityEffect, menu.scorePopupParent, menu.generalScoreParent, menu.generalCashParent, menu.nextLevelParent,
+			menu.lockedMapParent, menu.messageParent, menu.diamondCollectParent, menu.mapParent, menu.manualGearShiftingParent,
+			menu.streetShowFinishParent, menu.smashPointParent, menu.driftFinishedParent, menu.wrongWayParent, menu.freeModeStart,
+			menu.timeTrialDashboardParent, menu.streetShowDashboardParent, menu.parkourDashboardParent, menu.driftExtremeDashboardParent,
+			menu.pauseChallangeParent, menu.leaveEventButton, menu.audioReverbZone, menu.extraNosLabel.gameObject, menu.returnParkourAdvisorParent);
+		Under(menu.gamePlayParent, menu.speedLabel, menu.speedUnitLabel, menu.gearLabel, menu.bountyLabel, menu.driveKMLabel, menu.KMLabels[0]);
+		Under(menu.scorePopupParent, menu.scoreLabel, menu.scoreTypeLabel);
+		Under(menu.pauseParent, menu.pauseCashLabel, menu.pauseSPLabel, menu.pauseKMLabel, menu.pauseDiamondLabel, menu.pauseDriveLabel, menu.pauseDriftLabel, menu.pauseJumpLabel);
+		Under(menu.messageParent, menu.messageLabel);
+		TweenAlpha messageFade = menu.messageParent.AddComponent<TweenAlpha>();
+		messageFade.from = 1f;
+		messageFade.to = 0f;
+		messageFade.enabled = false;
+		Under(menu.generalCashParent, menu.generalCashLabel);
+		Under(menu.generalScoreParent, menu.generalScoreLabel);
+		Under(menu.lockedMapParent, menu.lockedMapTitle, menu.lockedMapInfo);
+		Under(menu.shopEnterParent, menu.shopEnterParent.GetComponent<ShopEnterKeeper>().title, menu.shopEnterParent.GetComponent<ShopEnterKeeper>().descriptionLabel);
 		Activate(manager);
 	}
 }

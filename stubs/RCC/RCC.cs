@@ -60,7 +60,12 @@ public class RCC_Camera : MonoBehaviour
 	public float TPSMaximumFOV = 70f;
 
 	public void SetPlayerCar(GameObject car) { playerCar = car; }
-	public void ChangeCamera(CameraMode mode) { cameraMode = mode; }
+	// Third person leaves any mount in the car and follows it again.
+	public void ChangeCamera(CameraMode mode)
+	{
+		cameraMode = mode;
+		if (mode == CameraMode.TPS) transform.SetParent(null);
+	}
 
 	// Third person: stays TPSDistance behind the car and looks at it.
 	void LateUpdate()
