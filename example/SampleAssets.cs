@@ -86,6 +86,13 @@ public static class SampleAssets
 		Child(camera, "Pivot", Vector3.zero);
 		Prefab("Misc/NavArrow").AddComponent<NavArrow>();
 		for (int league = 0; league < TheManager.leagues.Length; league++) EventsParent(league);
+		foreach (string collider in new[] { "CheckpointCollider", "CheckpointColliderParkour", "DriftCheckpoint" })
+		{
+			GameObject checkpoint = Prefab("Events/" + collider);
+			checkpoint.tag = "checkpoint";
+			checkpoint.AddComponent<MeshRenderer>();
+		}
+		Prefab("TimerObject").AddComponent<TimerObject>();
 		GameObject package = Prefab("MenuObjects/PerformancePackage");
 		PerformancePackageProperties packageProperties = package.AddComponent<PerformancePackageProperties>();
 		packageProperties.packageNameLabel = Child(package, "packageNameLabel", Vector3.zero).AddComponent<UILabel>();
@@ -185,6 +192,14 @@ public static class SampleAssets
 		properties.cupReward = cups;
 		properties.time = 30f;
 		properties.requiredPointsToComplete = 1000;
+		properties.requiredSpeed = 100f;
+		if (type != "SpeedCamera")
+		{
+			GameObject route = Prefab("Events/" + parent.GetComponent<EventKeeper>().eventLevel + "/" + type + "s/1_" + type);
+			CheckPointKeeper keeper = route.AddComponent<CheckPointKeeper>();
+			keeper.checkpoints = new GameObject[3];
+			for (int i = 0; i < 3; i++) keeper.checkpoints[i] = Child(route, "Checkpoint" + i, position + new Vector3(0, 0, 50 * (i + 1)));
+		}
 		return e;
 	}
 }

@@ -165,11 +165,32 @@ public static class Scenes
 			menu.lockedMapParent, menu.messageParent, menu.diamondCollectParent, menu.mapParent, menu.manualGearShiftingParent,
 			menu.streetShowFinishParent, menu.smashPointParent, menu.driftFinishedParent, menu.wrongWayParent, menu.freeModeStart,
 			menu.timeTrialDashboardParent, menu.streetShowDashboardParent, menu.parkourDashboardParent, menu.driftExtremeDashboardParent,
-			menu.pauseChallangeParent, menu.leaveEventButton, menu.audioReverbZone, menu.extraNosLabel.gameObject, menu.returnParkourAdvisorParent);
+			menu.pauseChallangeParent, menu.leaveEventButton, menu.audioReverbZone, menu.extraNosLabel.gameObject, menu.returnParkourAdvisorParent,
+			menu.returnParkourButton, menu.eventLoadingParent, menu.streetShowNotCompletedParent, menu.streetShowCompletedParent,
+			menu.driftCompletedParent, menu.driftNotCompletedParent);
 		Under(menu.gamePlayParent, menu.speedLabel, menu.speedUnitLabel, menu.gearLabel, menu.bountyLabel, menu.driveKMLabel, menu.KMLabels[0]);
 		Under(menu.scorePopupParent, menu.scoreLabel, menu.scoreTypeLabel);
 		Under(menu.pauseParent, menu.pauseCashLabel, menu.pauseSPLabel, menu.pauseKMLabel, menu.pauseDiamondLabel, menu.pauseDriveLabel, menu.pauseDriftLabel, menu.pauseJumpLabel);
 		Under(menu.messageParent, menu.messageLabel);
+		TriggerEventMenuKeeper offer = menu.triggerEventMenuKeeper;
+		Under(menu.triggerParent, offer.title, offer.cashRewardLabel, offer.cupRewardLabel);
+		StartEventMenuKeeper details = menu.startEventMenuKeeper;
+		Under(menu.startParent, details.title, details.cashRewardLabel, details.cupRewardLabel, details.descriptionLabel);
+		Under(menu.startParent, details.timeParent.transform, details.requiredPointsParent.transform);
+		Under(details.timeParent, details.timeLabel);
+		Under(details.requiredPointsParent, details.requiredPointsLabel);
+		Under(menu.starterWaitParent, menu.starterWaitLabel);
+		Under(menu.tooSlowParent, menu.tooSlowCapturedSpeedLabel, menu.tooSlowRequiredSpeedLabel);
+		Under(menu.speedCameraInfoParent, menu.speedCameraRequiredLabel, menu.speedCamCashLabel, menu.speedCamCupLabel);
+		Under(menu.speedCapturedParent, menu.speedCapturedSpeedLabel, menu.speedCamCapturedCashLabel, menu.speedCamCapturedCupLabel);
+		Under(menu.finishedParent, menu.finishedCashLabel, menu.finishedCupLabel);
+		Under(menu.timeTrialDashboardParent, menu.timeTrialTimerLabel, menu.completedCheckpointLabel, menu.totalCheckpointLabel);
+		Under(menu.parkourDashboardParent, menu.parkourCompleted, menu.parkourTotal);
+		Under(menu.streetShowDashboardParent, menu.streetShowTimerLabel, menu.streetShowCurrentPointsLabel, menu.streetShowRequiredPointsLabel);
+		Under(menu.smashPointParent, menu.smashPointLabel);
+		Under(menu.driftExtremeDashboardParent, menu.driftExtremeTimerLabel, menu.driftExtremeCurrentPointsLabel, menu.driftExtremeRequiredPointsLabel,
+			menu.driftTotalCheckpointsLabel, menu.driftCurrentCheckpointLabel);
+		Under(menu.nextLevelParent, menu.nextLevelLabel, menu.nextLeagueBonusCash, menu.nextLeagueBonusSp, menu.promotionBonusCashLabel);
 		TweenAlpha messageFade = menu.messageParent.AddComponent<TweenAlpha>();
 		messageFade.from = 1f;
 		messageFade.to = 0f;

@@ -32,4 +32,27 @@ public class CarCollision : MonoBehaviour {
 			}
 		}
 	}
+
+	// Hands the event the car drove into to the menu controller.
+	void OnTriggerEnter (Collider other) {
+		if (other.tag == "checkpoint") {
+			menuController.MoveCheckpointCollider ();
+			return;
+		}
+
+		EventProperties eventProperties = other.GetComponent<EventProperties> ();
+		if (eventProperties == null) {
+			return;
+		}
+
+		menuController.eventProperties = eventProperties;
+
+		if (eventProperties.eventType == "SpeedCamera") {
+			menuController.requiredSpeed = eventProperties.requiredSpeed;
+			menuController.speedCameraRot = other.transform.rotation;
+			menuController.SpeedCamera ();
+		} else {
+			menuController.ActivateEventTriggerParent ();
+		}
+	}
 }

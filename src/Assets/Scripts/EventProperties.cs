@@ -6,6 +6,7 @@ public class EventProperties : MonoBehaviour {
 	public string eventName;
 	public int cashReward, cupReward;
 	public float time;
+	public float requiredSpeed;
 	public int requiredPointsToComplete;
 	public bool driftCheckpointMode, freeMode;
 	public GameObject cursorForMap, cursorForMiniMap;
