@@ -11,6 +11,9 @@ public static class Scenes
 		{ "CarShop", CarShop },
 		{ "TuningShop", TuningShop },
 		{ "FreeRoam", FreeRoam },
+		{ "SceneLoader", SceneLoader },
+		{ "MainGarage", MainGarage },
+		{ "WorldProps", WorldProps },
 	};
 
 	public static void Build(string name)
@@ -200,5 +203,61 @@ public static class Scenes
 		Under(menu.lockedMapParent, menu.lockedMapTitle, menu.lockedMapInfo);
 		Under(menu.shopEnterParent, menu.shopEnterParent.GetComponent<ShopEnterKeeper>().title, menu.shopEnterParent.GetComponent<ShopEnterKeeper>().descriptionLabel);
 		Activate(manager);
+	}
+
+	static void SceneLoader()
+	{
+		GameObject manager = Manager("SceneLoaderManager");
+		manager.AddComponent<SceneLoaderManager>();
+		Activate(manager);
+	}
+
+	static void MainGarage()
+	{
+		GameObject manager = Manager("PerformanceManager");
+		PerformanceManager performance = manager.AddComponent<PerformanceManager>();
+		performance.carPosition = new GameObject("CarPosition");
+		performance.carPosition.transform.position = new Vector3(0, 0, 5);
+		Activate(manager);
+	}
+
+	// A small world with one of each prop, for trying them out.
+	static void WorldProps()
+	{
+		GameObject manager = Manager("WorldProps");
+		GameObject car = new GameObject("Car");
+		car.transform.position = new Vector3(10, 0, 0);
+		GameObject boosted = new GameObject("BoostedCar");
+		boosted.AddComponent<Rigidbody>().mass = 1000f;
+		Child(manager, "Booster").AddComponent<SpeedBooster>().carRigidbody = boosted.GetComponent<Rigidbody>();
+		PlatformMover platform = Child(manager, "Platform").AddComponent<PlatformMover>();
+		platform.moveDistance = new Vector3(0, 5, 0);
+		platform.movingTime = 2f;
+		NavArrow arrow = Child(manager, "NavArrow").AddComponent<NavArrow>();
+		arrow.carTransform = car.transform;
+		arrow.target = new GameObject("Target").transform;
+		arrow.target.position = new Vector3(60, 2, 0);
+		RigidbodyRotator rotator = Child(manager, "Spinner").AddComponent<RigidbodyRotator>();
+		rotator.rb = rotator.gameObject.AddComponent<Rigidbody>();
+		rotator.velocity = new Vector3(0, 90, 0);
+		ShopIconSpawner spawner = Child(manager, "IconSpawner").AddComponent<ShopIconSpawner>();
+		spawner.iconNameToSpawn = "TuningShopIcon";
+		spawner.transform.position = new Vector3(0, 10, 0);
+		Serialized(Child(manager, "Debris").AddComponent<TimedDestroyer>(), "time", 2f);
+		Serialized(Child(manager, "DebrisPile").AddComponent<TimedDestroyerMultiple>(), "time", 3f);
+		Activate(manager);
+	}
+
+	static GameObject Child(GameObject parent, string name)
+	{
+		GameObject child = new GameObject(name);
+		child.transform.SetParent(parent.transform, false);
+		return child;
+	}
+
+	// A [SerializeField] value, as the scene file would hold it.
+	static void Serialized(Component component, string field, object value)
+	{
+		component.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(component, value);
 	}
 }

@@ -16,6 +16,8 @@ namespace UnityEngine
 		static List<KeyValuePair<GameObject, Collision>> touching = new List<KeyValuePair<GameObject, Collision>>();
 		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		internal static string pendingScene;
+		// The clocks in double precision: waits end on the frame they should, however long the game has run.
+		static double clock, realClock;
 
 		// What the game's scripts print, and the exceptions they throw (Unity logs them and plays on).
 		public static Action<string> Log = message => Console.Error.WriteLine(message);
@@ -45,15 +47,18 @@ namespace UnityEngine
 		{
 			public MonoBehaviour owner;
 			public string method;
-			public float due, repeat;
+			public double due;
+			public float repeat;
 		}
 
 		public static void RunFrame(float seconds)
 		{
 			Time.unscaledDeltaTime = seconds;
-			Time.unscaledTime += seconds;
+			realClock += seconds;
+			clock += (double)seconds * Time.timeScale;
+			Time.unscaledTime = (float)realClock;
 			Time.deltaTime = seconds * Time.timeScale;
-			Time.time += Time.deltaTime;
+			Time.time = (float)clock;
 			Time.frameCount++;
 			List<MonoBehaviour> live = LiveMonoBehaviours();
 			foreach (MonoBehaviour b in live)
@@ -87,7 +92,7 @@ namespace UnityEngine
 		{
 			foreach (KeyValuePair<Object, float> pair in destroyQueue.ToArray())
 			{
-				if (pair.Value > 0f) continue;
+				if (pair.Value > 1e-5f) continue;
 				destroyQueue.Remove(pair);
 				pair.Key.DestroyNow();
 			}
@@ -219,8 +224,8 @@ namespace UnityEngine
 		static bool Ready(Coroutine co)
 		{
 			object w = co.waitingFor;
-			if (w is WaitForSeconds) return Time.time + 1e-4f >= co.resumeAt;
-			if (w is WaitForSecondsRealtime) return Time.unscaledTime + 1e-4f >= co.resumeAt;
+			if (w is WaitForSeconds) return clock + 1e-6 >= co.resumeAt;
+			if (w is WaitForSecondsRealtime) return realClock + 1e-6 >= co.resumeAt;
 			if (w is Coroutine inner) return inner.done;
 			return co.lastFrame < Time.frameCount;
 		}
@@ -243,8 +248,8 @@ namespace UnityEngine
 				object y = top.Current;
 				if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
 				co.waitingFor = y;
-				if (y is WaitForSeconds ws) co.resumeAt = Time.time + ws.seconds;
-				if (y is WaitForSecondsRealtime wr) co.resumeAt = Time.unscaledTime + wr.seconds;
+				if (y is WaitForSeconds ws) co.resumeAt = clock + ws.seconds;
+				if (y is WaitForSecondsRealtime wr) co.resumeAt = realClock + wr.seconds;
 				return;
 			}
 		}
@@ -261,7 +266,7 @@ namespace UnityEngine
 
 		internal static void Invoke(MonoBehaviour owner, string method, float time, float repeat)
 		{
-			invocations.Add(new Invocation { owner = owner, method = method, due = Time.time + time, repeat = repeat });
+			invocations.Add(new Invocation { owner = owner, method = method, due = clock + time, repeat = repeat });
 		}
 
 		internal static void CancelInvoke(MonoBehaviour owner, string method)
@@ -274,7 +279,7 @@ namespace UnityEngine
 			foreach (Invocation i in invocations.ToArray())
 			{
 				if (i.owner.destroyed) { invocations.Remove(i); continue; }
-				if (Time.time + 1e-4f < i.due || !i.owner.gameObject.activeInHierarchy) continue;
+				if (clock + 1e-6 < i.due || !i.owner.gameObject.activeInHierarchy) continue;
 				if (i.repeat > 0f) i.due += i.repeat; else invocations.Remove(i);
 				Call(i.owner, i.method);
 			}

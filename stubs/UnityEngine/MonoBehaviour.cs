@@ -22,7 +22,7 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal System.Collections.Generic.Stack<IEnumerator> stack = new System.Collections.Generic.Stack<IEnumerator>();
 		internal object waitingFor;
-		internal float resumeAt;
+		internal double resumeAt;
 		internal int lastFrame;
 		internal bool done;
 	}

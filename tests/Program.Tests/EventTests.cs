@@ -155,6 +155,8 @@ public class EventTests
 		Assert.Equal("False", Play.Show("MenuController.wrongWayParent.activeSelf"));
 		Assert.Equal("True", Play.Show("MenuController.driftNotCompletedParent.activeSelf"));
 		Assert.Equal("40000", Play.Pref("P1Cash"));
+		Play.Run("click MenuController.CancelEvent");
+		Assert.False(TheManager.driftExtremeMode);
 	}
 
 	[Fact]
