@@ -59,7 +59,6 @@ public static class NGUITools
 public abstract class UITweener : MonoBehaviour
 {
 	public float duration = 1f;
-	public float delay;
 	protected float factor;
 
 	public void ResetToBeginning()

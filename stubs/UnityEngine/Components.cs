@@ -9,7 +9,6 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public Vector3 angularVelocity;
 		public bool useGravity = true;
-		public bool isKinematic;
 		public float mass = 1f;
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 		public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
@@ -19,8 +18,6 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public bool enabled = true;
-		public bool isTrigger;
 	}
 
 	public class Collision
@@ -34,19 +31,17 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float aspect = 16f / 9f;
-		public float fieldOfView = 60f;
 	}
 
 	public class Renderer : Component
 	{
 		public bool enabled = true;
 		Material own;
-		public Material sharedMaterial;
-		// The renderer's own material: a copy of the shared one, made on first use.
+		// The renderer's own material, made on first use.
 		public Material material
 		{
-			get { if (own == null) own = sharedMaterial != null ? new Material(sharedMaterial) : new Material(); return own; }
-			set { own = value; sharedMaterial = value; }
+			get { if (own == null) own = new Material(); return own; }
+			set { own = value; }
 		}
 	}
 
@@ -71,7 +66,6 @@ namespace UnityEngine
 		}
 
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 		public void SetColor(string property, Color value) { colors[property] = value; }
 		public Color GetColor(string property) { return colors.TryGetValue(property, out Color c) ? c : Color.white; }
 		public void SetFloat(string property, float value) { floats[property] = value; }
@@ -80,7 +74,6 @@ namespace UnityEngine
 		public Texture GetTexture(string property) { return textures.TryGetValue(property, out Texture t) ? t : null; }
 		public void EnableKeyword(string keyword) { keywords.Add(keyword); }
 		public void DisableKeyword(string keyword) { keywords.Remove(keyword); }
-		public bool IsKeywordEnabled(string keyword) { return keywords.Contains(keyword); }
 	}
 
 	public class Texture : Object { }
@@ -96,15 +89,11 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool loop;
-		public float volume = 1f;
-		public float pitch = 1f;
-		public bool isPlaying;
 		// What was played, in order: the record the stand-in keeps instead of sound.
 		public List<AudioClip> played = new List<AudioClip>();
-		public void Play() { isPlaying = true; played.Add(clip); }
+		public void Play() { played.Add(clip); }
 		public void PlayOneShot(AudioClip oneShot) { played.Add(oneShot); }
 		public void PlayOneShot(AudioClip oneShot, float volumeScale) { played.Add(oneShot); }
-		public void Stop() { isPlaying = false; }
 	}
 
 	public static class AudioListener
@@ -113,10 +102,5 @@ namespace UnityEngine
 		public static bool pause;
 	}
 
-	public class ParticleSystem : Component
-	{
-		public bool isPlaying;
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
-	}
+	public class ParticleSystem : Component { }
 }

@@ -12,7 +12,7 @@ namespace UnityEngine
 		internal static List<GameObject> objects = new List<GameObject>();
 		static List<Coroutine> coroutines = new List<Coroutine>();
 		static List<Invocation> invocations = new List<Invocation>();
-		static List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
+		static List<KeyValuePair<Object, double>> destroyQueue = new List<KeyValuePair<Object, double>>();
 		static List<KeyValuePair<GameObject, Collision>> touching = new List<KeyValuePair<GameObject, Collision>>();
 		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		internal static string pendingScene;
@@ -21,7 +21,6 @@ namespace UnityEngine
 
 		// What the game's scripts print, and the exceptions they throw (Unity logs them and plays on).
 		public static Action<string> Log = message => Console.Error.WriteLine(message);
-		public static List<Exception> errors = new List<Exception>();
 		// The host builds a scene by name when SceneManager.LoadScene asks for one.
 		public static Action<string> SceneBuilder;
 
@@ -80,19 +79,15 @@ namespace UnityEngine
 			StepCoroutines();
 			StepInvocations();
 			foreach (MonoBehaviour b in live) if (b.started && IsLive(b)) Call(b, "LateUpdate");
-			for (int i = destroyQueue.Count - 1; i >= 0; i--)
-			{
-				if (destroyQueue[i].Value > 0f) destroyQueue[i] = new KeyValuePair<Object, float>(destroyQueue[i].Key, destroyQueue[i].Value - Time.deltaTime);
-			}
 			Flush();
 		}
 
 		// Ends what a frame, or a host command, left pending: destroyed objects go, a scene being loaded comes in.
 		public static void Flush()
 		{
-			foreach (KeyValuePair<Object, float> pair in destroyQueue.ToArray())
+			foreach (KeyValuePair<Object, double> pair in destroyQueue.ToArray())
 			{
-				if (pair.Value > 1e-5f) continue;
+				if (clock + 1e-6 < pair.Value) continue;
 				destroyQueue.Remove(pair);
 				pair.Key.DestroyNow();
 			}
@@ -106,7 +101,7 @@ namespace UnityEngine
 
 		internal static void ScheduleDestroy(Object obj, float t)
 		{
-			destroyQueue.Add(new KeyValuePair<Object, float>(obj, t));
+			destroyQueue.Add(new KeyValuePair<Object, double>(obj, clock + t));
 		}
 
 		static bool IsLive(Behaviour b)
@@ -194,7 +189,6 @@ namespace UnityEngine
 
 		public static void Report(Exception e)
 		{
-			errors.Add(e);
 			Log(e.GetType().Name + ": " + e.Message + FirstFrame(e));
 		}
 
@@ -269,11 +263,6 @@ namespace UnityEngine
 			invocations.Add(new Invocation { owner = owner, method = method, due = clock + time, repeat = repeat });
 		}
 
-		internal static void CancelInvoke(MonoBehaviour owner, string method)
-		{
-			invocations.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-		}
-
 		static void StepInvocations()
 		{
 			foreach (Invocation i in invocations.ToArray())
@@ -336,18 +325,15 @@ namespace UnityEngine
 			copy.name = source.name + "(Clone)";
 			foreach (KeyValuePair<Object, Object> pair in map)
 				if (pair.Key is Component from && !(from is Transform)) CopyFields(from, (Component)pair.Value, map);
-			List<Behaviour> before = new List<Behaviour>();
 			copy.active = false;
 			if (parent != null) copy.transform.SetParent(parent, false);
-			copy.transform.localPosition = source.transform.localPosition;
-			copy.transform.localRotation = source.transform.localRotation;
 			if (worldGiven)
 			{
 				copy.transform.position = position.Value;
 				copy.transform.rotation = rotation.Value;
 			}
 			copy.active = source.active;
-			ActivationChanged(copy, before);
+			ActivationChanged(copy, new List<Behaviour>());
 			return map[original];
 		}
 
@@ -372,8 +358,6 @@ namespace UnityEngine
 				GameObject childCopy = CopyHierarchy(child.gameObject, map);
 				childCopy.transform.parentTransform = copy.transform;
 				copy.transform.children.Add(childCopy.transform);
-				objects.Remove(childCopy);
-				objects.Add(childCopy);
 			}
 			return copy;
 		}

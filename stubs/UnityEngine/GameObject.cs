@@ -98,13 +98,6 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public static GameObject Find(string name)
-		{
-			foreach (GameObject g in Engine.objects)
-				if (g.name == name && g.activeInHierarchy) return g;
-			return null;
-		}
-
 		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
 
@@ -145,11 +138,9 @@ namespace UnityEngine
 		public Transform transform { get { return owner.transform; } }
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 		public T GetComponent<T>() where T : class { return owner.GetComponent<T>(); }
-		public T[] GetComponentsInChildren<T>() where T : class { return owner.GetComponentsInChildren<T>(); }
 		public void BroadcastMessage(string methodName) { owner.BroadcastMessage(methodName); }
 		public void BroadcastMessage(string methodName, object parameter) { owner.BroadcastMessage(methodName, parameter); }
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { owner.BroadcastMessage(methodName, parameter, options); }
-		public void SendMessage(string methodName, object parameter = null) { owner.SendMessage(methodName, parameter); }
 
 		internal override void DestroyNow()
 		{
@@ -175,7 +166,5 @@ namespace UnityEngine
 				if (awoken && gameObject.activeInHierarchy) Engine.Call(this, value ? "OnEnable" : "OnDisable");
 			}
 		}
-
-		public bool isActiveAndEnabled { get { return isEnabled && gameObject.activeInHierarchy; } }
 	}
 }

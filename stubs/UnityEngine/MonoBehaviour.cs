@@ -7,12 +7,8 @@ namespace UnityEngine
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
 		public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time, -1f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.Invoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { Engine.CancelInvoke(this, null); }
-		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class YieldInstruction { }
@@ -39,8 +35,6 @@ namespace UnityEngine
 		public WaitForSecondsRealtime(float time) { seconds = time; }
 	}
 
-	public class WaitForEndOfFrame : YieldInstruction { }
-
 	public static class Time
 	{
 		public static float deltaTime;
@@ -51,12 +45,5 @@ namespace UnityEngine
 		public static float timeScale = 1f;
 		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount;
-	}
-
-	public static class Debug
-	{
-		public static void Log(object message) { Engine.Log("" + message); }
-		public static void LogWarning(object message) { Engine.Log("" + message); }
-		public static void LogError(object message) { Engine.Log("" + message); }
 	}
 }

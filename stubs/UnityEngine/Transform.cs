@@ -36,8 +36,6 @@ namespace UnityEngine
 			Engine.ActivationChanged(gameObject, before);
 		}
 
-		public Transform root { get { Transform t = this; while (t.parentTransform != null) t = t.parentTransform; return t; } }
-
 		public Vector3 lossyScale
 		{
 			get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }

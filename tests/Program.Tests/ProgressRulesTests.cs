@@ -103,11 +103,7 @@ public class ProgressRulesTests
 	[Fact]
 	public void InstalledLevelsRaiseTheNormalizedPerformance()
 	{
-		TheManager.engineTorqueToSet = 1000f;
-		TheManager.maxSpeedToSet = 200f;
-		TheManager.steerHelperToSet = 0.1f;
-		TheManager.gearDelayToSet = 0.5f;
-		SetLevels(0, 0);
+		SetStockCar(0, 0);
 		TheManager.electricLevel = 0;
 		TheManager.GetNormalizedPerformanceValues(false);
 		float stockAcceleration = TheManager.normalizedAcceleration;
@@ -115,11 +111,7 @@ public class ProgressRulesTests
 		Assert.Equal((200f / 600f - 0.21f + 0.5f / 10f) / 1.2f, TheManager.normalizedTopSpeed, 4);
 		Assert.Equal((0.1f - 0.015f) / 1.2f, TheManager.normalizedHandling, 4);
 
-		TheManager.engineTorqueToSet = 1000f;
-		TheManager.maxSpeedToSet = 200f;
-		TheManager.steerHelperToSet = 0.1f;
-		TheManager.gearDelayToSet = 0.5f;
-		SetLevels(5, 5);
+		SetStockCar(5, 5);
 		TheManager.electricLevel = 2;
 		TheManager.GetNormalizedPerformanceValues(false);
 		Assert.True(TheManager.normalizedAcceleration > stockAcceleration * 1.2f);
@@ -127,8 +119,13 @@ public class ProgressRulesTests
 		Assert.Equal(1.4f, TheManager.turboToSet);
 	}
 
-	static void SetLevels(int engine, int others)
+	// A stock car's values, with levels installed on top: the engine's, and one for every other part.
+	static void SetStockCar(int engine, int others)
 	{
+		TheManager.engineTorqueToSet = 1000f;
+		TheManager.maxSpeedToSet = 200f;
+		TheManager.steerHelperToSet = 0.1f;
+		TheManager.gearDelayToSet = 0.5f;
 		TheManager.currentEngineLevel = engine;
 		TheManager.currentTransmissionLevel = others;
 		TheManager.currentGearLevel = others;
