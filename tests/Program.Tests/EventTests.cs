@@ -5,7 +5,7 @@ public class EventTests
 {
 	static void Drive(int cups = 60)
 	{
-		FreeRoamTests.Drive("pref P1CareerStatus 2", "pref P1Cup " + cups, "pref P1CurrentEventLevel 2", "pref P1CurrentEventLevelVisual 2",
+		Play.Drive("pref P1CareerStatus 2", "pref P1Cup " + cups, "pref P1CurrentEventLevel 2", "pref P1CurrentEventLevelVisual 2",
 			"set GamePlayManager.firstTimeCar false");
 	}
 

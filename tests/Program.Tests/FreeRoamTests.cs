@@ -3,18 +3,10 @@ using Xunit;
 // Jobs 10-14: free roam, from the host, with car 010 bought in the car shop.
 public class FreeRoamTests
 {
-	public static void Drive(params string[] before)
-	{
-		Play.NewGame("pref P1CareerStatus 1", "pref P1Cash 50000", "pref P1SP 300", "pref P1Diamond 3", "load CarShop",
-			"click CarShopManager.AskConfirmation", "click CarShopManager.PurchaseCar");
-		Play.Run(before);
-		Play.Run("load FreeRoam", "wait 1.2");
-	}
-
 	[Fact]
 	public void SavedCarIsBuiltWithItsPartsAndPerformanceAndTheHudFollowsIt()
 	{
-		Drive("pref 0101CurrentEngineLevel 2", "pref 0101CurrentNOSLevel 3", "pref 0101CurrentRimType Racing", "pref 0101CurrentRimID 001", "pref 0101CurrentTireSizeID 020");
+		Play.Drive("pref 0101CurrentEngineLevel 2", "pref 0101CurrentNOSLevel 3", "pref 0101CurrentRimType Racing", "pref 0101CurrentRimID 001", "pref 0101CurrentTireSizeID 020");
 		Assert.Equal("1833.333", Play.Show("RCC_CarControllerV3.engineTorque"));
 		Assert.Equal("True", Play.Show("RCC_CarControllerV3.useNOS"));
 		Assert.Equal("200", Play.Show("TheManager.maxNosTank"));
@@ -35,7 +27,7 @@ public class FreeRoamTests
 	[Fact]
 	public void FirstCarGetsItsWelcomeAndTheArrowToTheTuningShop()
 	{
-		Drive();
+		Play.Drive();
 		Assert.Contains("This is your first car", Play.Run("show"));
 		Assert.Equal("False", Play.Show("GamePlayManager.firstTimeCar"));
 		Assert.Equal("tuningShopTriggerParent", Play.Show("NavArrow.target"));
@@ -45,7 +37,7 @@ public class FreeRoamTests
 	[Fact]
 	public void DriftIsScoredGradedAndBankedWithNos()
 	{
-		Drive("pref 0101CurrentNOSLevel 1");
+		Play.Drive("pref 0101CurrentNOSLevel 1");
 		Play.Run("set RCC_CarControllerV3.NoS 50", "set RCC_CarControllerV3.driftingNow true", "wait 0.02");
 		for (int metres = 10; metres <= 30; metres += 10) Play.Run("set RCC_CarControllerV3.transform.position 0,0," + metres, "wait 0.3");
 		string screen = Play.Run("show");
@@ -63,7 +55,7 @@ public class FreeRoamTests
 	[Fact]
 	public void JumpIsScoredByItsLengthAndAHitInTheAirStopsIt()
 	{
-		Drive();
+		Play.Drive();
 		Play.Run("collide CarStart", "wait 0.1", "uncollide CarStart", "set RCC_CarControllerV3.transform.position 0,5,20", "wait 0.1");
 		Assert.Equal("GOOD JUMP!", Play.Show("MenuController.scoreTypeLabel.text"));
 		Play.Run("collide CarStart", "wait 0.1");
@@ -80,7 +72,7 @@ public class FreeRoamTests
 	[Fact]
 	public void PauseStopsTimeAndShowsTheSave()
 	{
-		Drive();
+		Play.Drive();
 		Play.Run("click MenuController.PauseGame");
 		string screen = Play.Run("show");
 		Assert.Contains("pauseCashLabel: 40,000", screen);
@@ -95,7 +87,7 @@ public class FreeRoamTests
 	[Fact]
 	public void SettingsAreSavedAndApplied()
 	{
-		Drive();
+		Play.Drive();
 		Play.Run("click MenuController.ActivateTiltController");
 		Assert.Equal("2", Play.Pref("P1CurrentControllerType"));
 		Assert.Equal("True", Play.Show("MenuController.tiltControllerParent.activeSelf"));
@@ -123,7 +115,7 @@ public class FreeRoamTests
 	[Fact]
 	public void MapShowsACursorForEachEventNotYetWon()
 	{
-		Drive("pref P1CareerStatus 2", "pref P10SpeedCamera1 1");
+		Play.Drive("pref P1CareerStatus 2", "pref P10SpeedCamera1 1");
 		Play.Run("click MenuController.OpenMap");
 		Assert.Equal("4", Play.Show("MenuController.mapEventCursorParent.transform.childCount"));
 		Assert.Equal("0", Play.Show("Time.timeScale"));
@@ -135,7 +127,7 @@ public class FreeRoamTests
 	[Fact]
 	public void WorldPickUpsAndZones()
 	{
-		Drive();
+		Play.Drive();
 		Play.Run("click MenuController.GeneralCash", "click MenuController.DiamondCollect D7", "click MenuController.GeneralItem Sticker 3", "click MenuController.DestructedProp 25");
 		Assert.Equal("40200", Play.Pref("P1Cash"));
 		Assert.Equal("4", Play.Pref("P1Diamond"));

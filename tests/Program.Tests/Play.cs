@@ -29,4 +29,13 @@ public static class Play
 		string shown = Host.Run("pref " + key);
 		return shown.Substring(shown.IndexOf(": ") + 2);
 	}
+
+	// Free roam in car 010, bought in the car shop; the given commands come before the scene loads.
+	public static void Drive(params string[] before)
+	{
+		NewGame("pref P1CareerStatus 1", "pref P1Cash 50000", "pref P1SP 300", "pref P1Diamond 3", "load CarShop",
+			"click CarShopManager.AskConfirmation", "click CarShopManager.PurchaseCar");
+		Run(before);
+		Run("load FreeRoam", "wait 1.2");
+	}
 }

@@ -6,7 +6,7 @@ public class ScenesAndPropsTests
 	[Fact]
 	public void ShopEntranceLoadsTheShopThroughTheLoaderScene()
 	{
-		FreeRoamTests.Drive();
+		Play.Drive();
 		Play.Run("click MenuController.ShopTrigger CarShop true", "click SceneLoadButton.OnClick");
 		Assert.Equal("CarShop", Play.Show("SceneLoaderManager.sceneNameToLoad"));
 		Assert.Equal("True", Play.Show("AdsManager.instance.bannerShown"));
