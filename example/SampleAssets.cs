@@ -21,7 +21,7 @@ public static class SampleAssets
 		return Resources.Register(path, prefab);
 	}
 
-	static GameObject Child(GameObject parent, string name, Vector3 localPosition)
+	public static GameObject Child(GameObject parent, string name, Vector3 localPosition)
 	{
 		GameObject child = new GameObject(name);
 		child.transform.SetParent(parent.transform, false);

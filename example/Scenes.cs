@@ -69,8 +69,7 @@ public static class Scenes
 		row.AddComponent<UICenterOnChild>();
 		return Array.ConvertAll(names, n =>
 		{
-			GameObject button = new GameObject(n);
-			button.transform.SetParent(buttons.transform, false);
+			GameObject button = SampleAssets.Child(buttons, n, Vector3.zero);
 			button.AddComponent<UIButton>();
 			button.AddComponent<BodyPartsButton>().partsNameLocal = n;
 			return button;
@@ -229,30 +228,23 @@ public static class Scenes
 		car.transform.position = new Vector3(10, 0, 0);
 		GameObject boosted = new GameObject("BoostedCar");
 		boosted.AddComponent<Rigidbody>().mass = 1000f;
-		Child(manager, "Booster").AddComponent<SpeedBooster>().carRigidbody = boosted.GetComponent<Rigidbody>();
-		PlatformMover platform = Child(manager, "Platform").AddComponent<PlatformMover>();
+		SampleAssets.Child(manager, "Booster", Vector3.zero).AddComponent<SpeedBooster>().carRigidbody = boosted.GetComponent<Rigidbody>();
+		PlatformMover platform = SampleAssets.Child(manager, "Platform", Vector3.zero).AddComponent<PlatformMover>();
 		platform.moveDistance = new Vector3(0, 5, 0);
 		platform.movingTime = 2f;
-		NavArrow arrow = Child(manager, "NavArrow").AddComponent<NavArrow>();
+		NavArrow arrow = SampleAssets.Child(manager, "NavArrow", Vector3.zero).AddComponent<NavArrow>();
 		arrow.carTransform = car.transform;
 		arrow.target = new GameObject("Target").transform;
 		arrow.target.position = new Vector3(60, 2, 0);
-		RigidbodyRotator rotator = Child(manager, "Spinner").AddComponent<RigidbodyRotator>();
+		RigidbodyRotator rotator = SampleAssets.Child(manager, "Spinner", Vector3.zero).AddComponent<RigidbodyRotator>();
 		rotator.rb = rotator.gameObject.AddComponent<Rigidbody>();
 		rotator.velocity = new Vector3(0, 90, 0);
-		ShopIconSpawner spawner = Child(manager, "IconSpawner").AddComponent<ShopIconSpawner>();
+		ShopIconSpawner spawner = SampleAssets.Child(manager, "IconSpawner", Vector3.zero).AddComponent<ShopIconSpawner>();
 		spawner.iconNameToSpawn = "TuningShopIcon";
 		spawner.transform.position = new Vector3(0, 10, 0);
-		Serialized(Child(manager, "Debris").AddComponent<TimedDestroyer>(), "time", 2f);
-		Serialized(Child(manager, "DebrisPile").AddComponent<TimedDestroyerMultiple>(), "time", 3f);
+		Serialized(SampleAssets.Child(manager, "Debris", Vector3.zero).AddComponent<TimedDestroyer>(), "time", 2f);
+		Serialized(SampleAssets.Child(manager, "DebrisPile", Vector3.zero).AddComponent<TimedDestroyerMultiple>(), "time", 3f);
 		Activate(manager);
-	}
-
-	static GameObject Child(GameObject parent, string name)
-	{
-		GameObject child = new GameObject(name);
-		child.transform.SetParent(parent.transform, false);
-		return child;
 	}
 
 	// A [SerializeField] value, as the scene file would hold it.
