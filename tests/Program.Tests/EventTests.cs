@@ -28,6 +28,12 @@ public class EventTests
 		Assert.Equal("null", Play.Show("TheManager.currentEventParent.EventKeeper.speedCameras[0]"));
 		Play.Run("click MenuController.DisableCapturedSpeed");
 		Assert.Equal("1", Play.Show("Time.timeScale"));
+
+		// On the next visit the won camera is gone and pays nothing; the other events stay.
+		Play.Run("load CarShop", "load FreeRoam", "wait 1.2", "set RCC_CarControllerV3.speed 130");
+		Assert.Contains("no object SpeedCamera", Host.Run("trigger SpeedCamera"));
+		Assert.Equal("41700", Play.Pref("P1Cash"));
+		Assert.Equal("TimeTrial", Play.Show("TheManager.currentEventParent.EventKeeper.timeTrials[0]"));
 	}
 
 	[Fact]

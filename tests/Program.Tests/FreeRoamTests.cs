@@ -147,13 +147,13 @@ public class FreeRoamTests
 		Play.Run("collide CarStart", "wait 0.1", "click MenuController.ResetCar");
 		Assert.Equal("(5.00, 6.00, 5.00)", Play.Show("RCC_CarControllerV3.transform.position"));
 
-		Play.Run("click MenuController.LockedMapInfo PORT", "click MenuController.OpenMessage Hello", "click MenuController.ShopTrigger TuningShop true");
+		Play.Run("click MenuController.LockedMapInfo PORT", "click MenuController.OpenMessage Hello", "trigger tuningShopTriggerParent");
 		string screen = Play.Run("show");
 		Assert.Contains("lockedMapTitle: PORT", screen);
 		Assert.Contains("messageLabel: Hello", screen);
 		Assert.Contains("title: TUNING SHOP", screen);
 		Assert.Equal("TuningShop", Play.Show("MenuController.shopEnterParent.ShopEnterKeeper.button.sceneName"));
-		Play.Run("click MenuController.CloseMessage", "wait 1.1", "click MenuController.ShopTrigger TuningShop false");
+		Play.Run("click MenuController.CloseMessage", "wait 1.1", "untrigger tuningShopTriggerParent");
 		screen = Play.Run("show");
 		Assert.DoesNotContain("messageLabel", screen);
 		Assert.DoesNotContain("TUNING SHOP", screen);

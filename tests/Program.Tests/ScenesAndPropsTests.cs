@@ -7,7 +7,7 @@ public class ScenesAndPropsTests
 	public void ShopEntranceLoadsTheShopThroughTheLoaderScene()
 	{
 		Play.Drive();
-		Play.Run("click MenuController.ShopTrigger CarShop true", "click SceneLoadButton.OnClick");
+		Play.Run("trigger carShopTriggerParent", "click SceneLoadButton.OnClick");
 		Assert.Equal("CarShop", Play.Show("SceneLoaderManager.sceneNameToLoad"));
 		Assert.Equal("True", Play.Show("AdsManager.instance.bannerShown"));
 		Play.Run("wait 0.1");

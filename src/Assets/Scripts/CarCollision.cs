@@ -35,6 +35,8 @@ public class CarCollision : MonoBehaviour {
 
 	// Hands the event the car drove into to the menu controller.
 	void OnTriggerEnter (Collider other) {
+		ShopTrigger (other, true);
+
 		if (other.tag == "checkpoint") {
 			menuController.MoveCheckpointCollider ();
 			return;
@@ -53,6 +55,20 @@ public class CarCollision : MonoBehaviour {
 			menuController.SpeedCamera ();
 		} else {
 			menuController.ActivateEventTriggerParent ();
+		}
+	}
+
+	void OnTriggerExit (Collider other) {
+		ShopTrigger (other, false);
+	}
+
+	// Opens or closes the entrance popup of the shop the car drove into or out of.
+	void ShopTrigger (Collider other, bool stayingInside) {
+		if (other.gameObject == menuController.tuningShopTriggerParent) {
+			menuController.ShopTrigger ("TuningShop", stayingInside);
+		}
+		if (other.gameObject == menuController.carShopTriggerParent) {
+			menuController.ShopTrigger ("CarShop", stayingInside);
 		}
 	}
 }

@@ -11,6 +11,14 @@ public class EventProperties : MonoBehaviour {
 	public bool driftCheckpointMode, freeMode;
 	public GameObject cursorForMap, cursorForMiniMap;
 
+	// An event already won does not come back when the league's events are placed.
+	void Start () {
+		EventKeeper eventKeeper = TheManager.currentEventParent.GetComponent<EventKeeper> ();
+		if (PlayerPrefs.GetInt (string.Empty + TheManager.currentPlayerName + eventKeeper.eventLevel + eventType + eventNo) == 1) {
+			DestroyEvent ();
+		}
+	}
+
 	// A won event leaves the world.
 	public void DestroyEvent () {
 		Destroy (gameObject);
