@@ -73,7 +73,9 @@ public class CarShopTests
 	[Fact]
 	public void DeliverKeepsTheCarThePlayerCameInWith()
 	{
-		Play.NewGame("pref P1CareerStatus 2", "pref P1Cash 100000", "pref P1Cup 60", "pref P1CurrentCarID 010", "pref P1CurrentCarNo 1", "load CarShop");
+		// Two 010s bought; the player comes in with No. 2.
+		Play.NewGame("pref P1CareerStatus 1", "pref P1Cash 100000", "pref P1Cup 60", "load CarShop", "click CarShopManager.AskConfirmation", "click CarShopManager.PurchaseCar",
+			"load CarShop", "click CarShopManager.AskConfirmation", "click CarShopManager.PurchaseCar", "load CarShop");
 		Assert.Contains("purchaseButtonLabel: BUY MORE", Play.Run("show"));
 		Play.Run("set CarShopManager.currentDirection 1", "click CarShopManager.UpdateShowingCar", "wait 1.1");
 		Assert.Contains("priceLabel: 25,000", Play.Run("show"));
@@ -83,7 +85,8 @@ public class CarShopTests
 
 		Play.Run("click CarShopManager.SendCarToGarage");
 		Assert.Equal("010", Play.Pref("P1CurrentCarID"));
-		Assert.Equal("[020]", Play.Pref("P1MyCarsID"));
+		Assert.Equal("2", Play.Pref("P1CurrentCarNo"));
+		Assert.Equal("[010, 010, 020]", Play.Pref("P1MyCarsID"));
 		Assert.Equal("False", Play.Show("CarShopManager.purchasedParent.activeSelf"));
 	}
 

@@ -87,6 +87,7 @@ public class TuningShopTests
 		OpenShop("BODY PARTS");
 		Play.Run("click TuningManager.SelectButton RIMS", "click TuningManager.SelectButton \"RACING RIMS\"");
 		Assert.Equal("True", Play.Show("TuningManager.installButton.activeSelf"));
+		Assert.Equal("2263", Play.Show("TuningManager.costLabel.text"));
 		Play.Run("set TuningManager.currentDirection 1", "click TuningManager.SelectorArrow", "click TuningManager.LargerRimButton", "click TuningManager.LargerRimButton");
 		Assert.Equal("0.833", Play.Show("TuningManager.rimSizeBar.value"));
 		Play.Run("click TuningManager.AskConfirmation", "click TuningManager.ApplyChanges");
@@ -151,6 +152,11 @@ public class TuningShopTests
 			"click TuningManager.SelectButton \"FULL-BODY METAL\"");
 		Assert.Equal("True", Play.Show("TuningManager.metallicParent.activeSelf"));
 		Assert.Equal("metallicFull", Play.Show("TuningManager.tuningColorSetter.paintingType"));
+		// Metal is charged its own price at the league's paint rate, not the tint's left from before.
+		int cash = int.Parse(Play.Pref("P1Cash"));
+		Play.Run("set TuningManager.tuningColorSetter.colorToSet 0.85,0.85,0.9", "click TuningManager.tuningColorSetter.ApplyColor",
+			"click TuningManager.AskConfirmation", "click TuningManager.ApplyChanges");
+		Assert.Equal((cash - 100).ToString(), Play.Pref("P1Cash"));
 	}
 
 	[Fact]

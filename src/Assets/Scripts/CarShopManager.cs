@@ -553,6 +553,7 @@ public class CarShopManager : MonoBehaviour {
 	public void SendCarToGarage ()
 	{
 		PlayerPrefs.SetString (TheManager.currentPlayerName + "CurrentCarID" , enteredCarID);
+		PlayerPrefs.SetString (TheManager.currentPlayerName + "CurrentCarNo" , TheManager.currentCarNo);
 		purchasedParent.SetActive (false);
 		iTween.MoveTo (driveNowButton, iTween.Hash ("x" , 160 , "time" , 0.2 , "isLocal" , true , "easeType" , "easeOutExpo"));
 		iTween.MoveTo (deliverButton, iTween.Hash ("x" , -160 , "time" , 0.2 , "isLocal" , true , "easeType" , "easeOutExpo"));

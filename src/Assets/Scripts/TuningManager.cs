@@ -2016,6 +2016,11 @@ public class TuningManager : MonoBehaviour
             currentMetalPrice = 10;
         }
 
+        if (partsName.EndsWith(" METAL"))
+        {
+            currentPrice = TheManager.paintPrice(currentMetalPrice);
+        }
+
         if (partsName == "ENGINE")
         {
             TweenCamera(-150, -5f, 0.2f, 1f, 10);
@@ -2346,7 +2351,7 @@ public class TuningManager : MonoBehaviour
                 selectorDotsParent.SetActive(true);
                 DisableSelectorArrow();
                 partSelectorDots.transform.localPosition = new Vector3(0, currentArrayNumber * dotDistance, 0);
-                costLabel.text = string.Empty + currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().price;
+                costLabel.text = string.Empty + TheManager.partPrice(currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().price);
             }
             if(currentTuningType == "Visual")
             {
