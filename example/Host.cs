@@ -15,13 +15,14 @@ public static class Host
 	static StringBuilder output = new StringBuilder();
 
 	const string help = @"pref <key> [value]              read, or set, a saved value (PlayerPrefs): the saved game is input
-load <scene>                    SceneManager.LoadScene (CarShop, TuningShop, FreeRoam, SceneLoader, MainGarage)
-click <Type>.<path> [args...]   call a method (any visibility, as a button's OnClick or a message would)
+load <scene>                    SceneManager.LoadScene (CarShop, TuningShop, FreeRoam, SceneLoader, MainGarage, WorldProps)
+click <Type>.<path> [args...]   call a method (any visibility, as a button's OnClick or a message would); prints what it returns
 set <Type>.<path> <value>       set a field or property: number, true/false, x,y,z, a scene object's name, text
 show [<Type>.<path>]            no path: every active UILabel as `name: text` (the screen); else that value
 trigger|untrigger <object>      the player car enters/leaves that object's trigger
 collide|uncollide <object>      the player car starts/stops touching that object
-wait <seconds>                  run frames";
+wait <seconds>                  run frames
+# ...                           an unquoted # starts a comment, to the end of the line";
 
 	// A new game: nothing saved, no scene, the sample assets registered.
 	public static void Start()
@@ -77,6 +78,7 @@ wait <seconds>                  run frames";
 		bool quoted = false;
 		foreach (char c in line.Trim())
 		{
+			if (c == '#' && !quoted) break;
 			if (c == '"') { quoted = !quoted; word = word ?? new StringBuilder(); continue; }
 			if (char.IsWhiteSpace(c) && !quoted) { if (word != null) words.Add(word.ToString()); word = null; continue; }
 			(word = word ?? new StringBuilder()).Append(c);
@@ -193,6 +195,7 @@ wait <seconds>                  run frames";
 		ParameterInfo[] parameters = method.GetParameters();
 		object result = method.Invoke(target, args.Select((a, i) => Convert(a, parameters[i].ParameterType)).ToArray());
 		if (result is IEnumerator routine && target is MonoBehaviour behaviour) behaviour.StartCoroutine(routine);
+		else if (method.ReturnType != typeof(void)) output.AppendLine(Format(result));
 	}
 
 	static void Set(string path, string value)

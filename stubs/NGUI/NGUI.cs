@@ -16,7 +16,8 @@ public class UILabel : UIWidget
 public class UISprite : UIWidget
 {
 	public string spriteName = "";
-	public float fillAmount = 1f;
+	float fill = 1f;
+	public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
 }
 
 public class UITexture : UIWidget
@@ -50,9 +51,10 @@ public class UICenterOnChild : MonoBehaviour
 
 public static class NGUITools
 {
+	// The children leave the parent at once, destroyed.
 	public static void DestroyChildren(Transform t)
 	{
-		foreach (Transform child in t) Object.Destroy(child.gameObject);
+		foreach (Transform child in t.children.ToArray()) child.gameObject.DestroyNow();
 	}
 }
 
