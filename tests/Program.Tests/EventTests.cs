@@ -140,7 +140,8 @@ public class EventTests
 		Play.Run("set RCC_CarControllerV3.driftingNow true", "wait 0.02", "set RCC_CarControllerV3.transform.position 100,0,60", "wait 0.5",
 			"set RCC_CarControllerV3.transform.position 100,0,100", "wait 0.5", "set RCC_CarControllerV3.driftingNow false", "wait 1.1");
 		Assert.Contains("driftExtremeCurrentPointsLabel: 1,300", Play.Run("show"));
-		Play.Run("wait 30");
+		// Time runs out and the game is paused in that frame: the win is still paid once.
+		Play.Run("set TimerObject.time 0.01", "wait 0.02", "click MenuController.PauseGame", "wait 1", "click MenuController.PlayGame", "wait 1.1");
 		Assert.Contains("finishedCashLabel: 1600", Play.Run("show"));
 		Assert.Equal("42600", Play.Pref("P1Cash"));
 	}

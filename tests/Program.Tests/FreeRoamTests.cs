@@ -37,7 +37,7 @@ public class FreeRoamTests
 	[Fact]
 	public void DriftIsScoredGradedAndBankedWithNos()
 	{
-		Play.Drive("pref 0101CurrentNOSLevel 1");
+		Play.Drive("pref 0101CurrentNOSLevel 1", "pref P10101CarSP 500.0", "pref P10101DriftKM 2.5");
 		Play.Run("set RCC_CarControllerV3.NoS 50", "set RCC_CarControllerV3.driftingNow true", "wait 0.02");
 		for (int metres = 10; metres <= 30; metres += 10) Play.Run("set RCC_CarControllerV3.transform.position 0,0," + metres, "wait 0.3");
 		string screen = Play.Run("show");
@@ -50,6 +50,8 @@ public class FreeRoamTests
 		Play.Run("wait 5");
 		Assert.Equal("360", Play.Pref("P1SP"));
 		Assert.Equal("0.03", Play.Pref("P1DriveKM"));
+		Assert.Equal("560", Play.Pref("P10101CarSP"));
+		Assert.Equal("2.53", Play.Pref("P10101DriftKM"));
 	}
 
 	[Fact]
@@ -135,7 +137,7 @@ public class FreeRoamTests
 		Assert.Equal("1", Play.Pref("P1Sticker3"));
 		Assert.Contains("generalScoreLabel: Street Damage:   +25", Play.Run("show"));
 
-		Play.Run("click MenuController.EnterNoGravityZone");
+		Play.Run("click MenuController.EnterNoGravityZone", "wait 0.5", "click MenuController.ExitNoGravityZone", "click MenuController.EnterNoGravityZone");
 		Assert.Equal("False", Play.Show("RCC_CarControllerV3.Rigidbody.useGravity"));
 		Play.Run("wait 1", "click MenuController.ExitNoGravityZone");
 		Assert.Equal("True", Play.Show("RCC_CarControllerV3.Rigidbody.useGravity"));

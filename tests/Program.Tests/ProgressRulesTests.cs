@@ -66,7 +66,16 @@ public class ProgressRulesTests
 		Assert.Equal("LEGEND", TheManager.currentLeague(9000));
 		Assert.Equal(10, TheManager.currentEventLevel("LEGEND"));
 		Assert.Equal(0, TheManager.currentEventLevel("NO SUCH LEAGUE"));
-		Assert.Throws<System.IndexOutOfRangeException>(() => TheManager.cupDifference());
+		Assert.Equal(0, TheManager.cupDifference());
+	}
+
+	[Fact]
+	public void ChallengeHeatRisesWithTheBetOverTheLeaguesBet()
+	{
+		Save(0, 60);
+		Assert.Equal(2, TheManager.currentChallangeHeat(400));
+		Save(0, 0);
+		Assert.Equal(6, TheManager.currentChallangeHeat(100));
 	}
 
 	[Fact]

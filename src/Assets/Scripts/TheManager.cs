@@ -209,7 +209,7 @@ public static class TheManager
 
     public static int cupDifference()
     {
-        int cupDifference = requiredCups[currentEventLevel(currentLeague(currentCup())) + 1] - requiredCups[currentEventLevel(currentLeague(currentCup()))];
+        int cupDifference = requiredCups[Mathf.Min(currentEventLevel(currentLeague(currentCup())) + 1, requiredCups.Length - 1)] - requiredCups[currentEventLevel(currentLeague(currentCup()))];
 
         return cupDifference;
     }
@@ -1245,7 +1245,7 @@ public static class TheManager
 
     public static int currentChallangeHeat(int currentCashBet)
     {
-        float factor = currentCashBet / desiredCashBet();
+        float factor = (float)currentCashBet / desiredCashBet();
         int heatLevel = 0;
 
         if (factor < 1f)

@@ -27,6 +27,7 @@ public class TimerObject : MonoBehaviour {
 				//time is up
 
 			StartCoroutine (Timeisup ());
+			enabled = false;
 
 
 		}
