@@ -14,7 +14,7 @@ public class EventProperties : MonoBehaviour {
 	// An event already won does not come back when the league's events are placed.
 	void Start () {
 		EventKeeper eventKeeper = TheManager.currentEventParent.GetComponent<EventKeeper> ();
-		if (PlayerPrefs.GetInt (string.Empty + TheManager.currentPlayerName + eventKeeper.eventLevel + eventType + eventNo) == 1) {
+		if (PlayerPrefs.GetInt ("" + TheManager.currentPlayerName + eventKeeper.eventLevel + eventType + eventNo) == 1) {
 			DestroyEvent ();
 		}
 	}

@@ -513,7 +513,7 @@ public class TuningManager : MonoBehaviour
 
         currentButtonName = "BODY PARTS";
 
-        float currentWideBodyWidth = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodyWidth");
+        float currentWideBodyWidth = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentWideBodyWidth");
 
         Vector3 value = new Vector3(currentWideBodyWidth * TheManager.widthFactorForWideBodies, 0, 0);
 
@@ -1438,8 +1438,8 @@ public class TuningManager : MonoBehaviour
 
             tuningColorSetter.paintingType = "fullBody";
             tuningColorSetter.colorToSet = TheManager.wideBodyMat.color;
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodySoftness") - 0.75f) * 4;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodySoftness");
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentWideBodySoftness") - 0.75f) * 4;
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentWideBodySoftness");
             tuningColorSetter.metallic = 0;
             colorSetterParent.SetActive(true);
             softnessSlider.SetActive(true);
@@ -1455,8 +1455,8 @@ public class TuningManager : MonoBehaviour
             tuningColorSetter.paintingType = "singlePart";
             tuningColorSetter.materialToSet = TheManager.rimMat;
             tuningColorSetter.colorToSet = TheManager.rimMat.color;
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRimSoftness") - 0.75f) * 4;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRimSoftness");
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRimSoftness") - 0.75f) * 4;
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRimSoftness");
             tuningColorSetter.metallic = 0;
             colorSetterParent.SetActive(true);
             softnessSlider.SetActive(true);
@@ -1472,8 +1472,8 @@ public class TuningManager : MonoBehaviour
             tuningColorSetter.paintingType = "singlePart";
             tuningColorSetter.materialToSet = TheManager.caliperMat;
             tuningColorSetter.colorToSet = TheManager.caliperMat.color;
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentCaliperSoftness") - 0.75f) * 4;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentCaliperSoftness");
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentCaliperSoftness") - 0.75f) * 4;
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentCaliperSoftness");
             tuningColorSetter.metallic = 0;
             colorSetterParent.SetActive(true);
             softnessSlider.SetActive(true);
@@ -1489,8 +1489,8 @@ public class TuningManager : MonoBehaviour
             tuningColorSetter.paintingType = "singlePart";
             tuningColorSetter.materialToSet = TheManager.spoilerMat;
             tuningColorSetter.colorToSet = TheManager.spoilerMat.color;
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentSpoilerSoftness") - 0.75f) * 4;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentSpoilerSoftness");
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentSpoilerSoftness") - 0.75f) * 4;
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentSpoilerSoftness");
             tuningColorSetter.metallic = 0;
             colorSetterParent.SetActive(true);
             softnessSlider.SetActive(true);
@@ -1506,8 +1506,8 @@ public class TuningManager : MonoBehaviour
             tuningColorSetter.paintingType = "singlePart";
             tuningColorSetter.materialToSet = TheManager.roofScoopMat;
             tuningColorSetter.colorToSet = TheManager.roofScoopMat.color;
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRoofScoopSoftness") - 0.75f) * 4;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRoofScoopSoftness");
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRoofScoopSoftness") - 0.75f) * 4;
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRoofScoopSoftness");
             tuningColorSetter.metallic = 0;
             colorSetterParent.SetActive(true);
             softnessSlider.SetActive(true);
@@ -1523,8 +1523,8 @@ public class TuningManager : MonoBehaviour
             tuningColorSetter.paintingType = "singlePart";
             tuningColorSetter.materialToSet = TheManager.hoodMat;
             tuningColorSetter.colorToSet = TheManager.hoodMat.color;
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentHoodSoftness") - 0.75f) * 4;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentHoodSoftness");
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentHoodSoftness") - 0.75f) * 4;
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentHoodSoftness");
             tuningColorSetter.metallic = 0;
             colorSetterParent.SetActive(true);
             softnessSlider.SetActive(true);
@@ -1540,8 +1540,8 @@ public class TuningManager : MonoBehaviour
             tuningColorSetter.paintingType = "singlePart";
             tuningColorSetter.materialToSet = TheManager.roofMat;
             tuningColorSetter.colorToSet = TheManager.roofMat.color;
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRoofSoftness") - 0.75f) * 4;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRoofSoftness");
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRoofSoftness") - 0.75f) * 4;
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRoofSoftness");
             tuningColorSetter.metallic = 0;
             colorSetterParent.SetActive(true);
             softnessSlider.SetActive(true);
@@ -1557,8 +1557,8 @@ public class TuningManager : MonoBehaviour
             tuningColorSetter.paintingType = "singlePart";
             tuningColorSetter.materialToSet = TheManager.bagMat;
             tuningColorSetter.colorToSet = TheManager.bagMat.color;
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentTrunkLidSoftness") - 0.75f) * 4;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentTrunkLidSoftness");
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentTrunkLidSoftness") - 0.75f) * 4;
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentTrunkLidSoftness");
             tuningColorSetter.metallic = 0;
             colorSetterParent.SetActive(true);
             softnessSlider.SetActive(true);
@@ -1574,8 +1574,8 @@ public class TuningManager : MonoBehaviour
             tuningColorSetter.paintingType = "singlePart";
             tuningColorSetter.materialToSet = TheManager.wideBodyMat;
             tuningColorSetter.colorToSet = TheManager.wideBodyMat.color;
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodySoftness") - 0.75f) * 4;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodySoftness");
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentWideBodySoftness") - 0.75f) * 4;
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentWideBodySoftness");
             tuningColorSetter.metallic = 0;
             colorSetterParent.SetActive(true);
             softnessSlider.SetActive(true);
@@ -1591,8 +1591,8 @@ public class TuningManager : MonoBehaviour
             tuningColorSetter.paintingType = "singlePart";
             tuningColorSetter.materialToSet = TheManager.backBumperMat;
             tuningColorSetter.colorToSet = TheManager.backBumperMat.color;
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRearBumperSoftness") - 0.75f) * 4;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRearBumperSoftness");
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRearBumperSoftness") - 0.75f) * 4;
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRearBumperSoftness");
             tuningColorSetter.metallic = 0;
             colorSetterParent.SetActive(true);
             softnessSlider.SetActive(true);
@@ -1608,8 +1608,8 @@ public class TuningManager : MonoBehaviour
             tuningColorSetter.paintingType = "singlePart";
             tuningColorSetter.materialToSet = TheManager.frontBumperMat;
             tuningColorSetter.colorToSet = TheManager.frontBumperMat.color;
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentFrontBumperSoftness") - 0.75f) * 4;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentFrontBumperSoftness");
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentFrontBumperSoftness") - 0.75f) * 4;
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentFrontBumperSoftness");
             tuningColorSetter.metallic = 0;
             colorSetterParent.SetActive(true);
             softnessSlider.SetActive(true);
@@ -1625,8 +1625,8 @@ public class TuningManager : MonoBehaviour
             tuningColorSetter.paintingType = "singlePart";
             tuningColorSetter.materialToSet = TheManager.doorMat;
             tuningColorSetter.colorToSet = TheManager.doorMat.color;
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentDoorsSoftness") - 0.75f) * 4;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentDoorsSoftness");
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentDoorsSoftness") - 0.75f) * 4;
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentDoorsSoftness");
             tuningColorSetter.metallic = 0;
             colorSetterParent.SetActive(true);
             softnessSlider.SetActive(true);
@@ -1642,8 +1642,8 @@ public class TuningManager : MonoBehaviour
             tuningColorSetter.paintingType = "singlePart";
             tuningColorSetter.materialToSet = TheManager.sidePanelMat;
             tuningColorSetter.colorToSet = TheManager.sidePanelMat.color;
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentSideSkirtsSoftness") - 0.75f) * 4;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentSideSkirtsSoftness");
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentSideSkirtsSoftness") - 0.75f) * 4;
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentSideSkirtsSoftness");
             tuningColorSetter.metallic = 0;
             colorSetterParent.SetActive(true);
             softnessSlider.SetActive(true);
@@ -1659,8 +1659,8 @@ public class TuningManager : MonoBehaviour
             tuningColorSetter.paintingType = "singlePart";
             tuningColorSetter.materialToSet = TheManager.hoodInletMat;
             tuningColorSetter.colorToSet = TheManager.hoodInletMat.color;
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentHoodInletSoftness") - 0.75f) * 4;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentHoodInletSoftness");
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentHoodInletSoftness") - 0.75f) * 4;
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentHoodInletSoftness");
             tuningColorSetter.metallic = 0;
             colorSetterParent.SetActive(true);
             softnessSlider.SetActive(true);
@@ -1783,8 +1783,8 @@ public class TuningManager : MonoBehaviour
             TweenCamera(-130, -4, 0.5f, 0.6f, 9);
 
             tuningColorSetter.paintingType = "windows";
-            windowTintSlider.GetComponent<UISlider>().value = PlayerPrefsX.GetColor(string.Empty + TheManager.currentCar + "CurrentFrontWindowColor").a * 1.1f;
-            tuningColorSetter.transparency = PlayerPrefsX.GetColor(string.Empty + TheManager.currentCar + "CurrentFrontWindowColor").a * 1.1f;
+            windowTintSlider.GetComponent<UISlider>().value = PlayerPrefsX.GetColor("" + TheManager.currentCar + "CurrentFrontWindowColor").a * 1.1f;
+            tuningColorSetter.transparency = PlayerPrefsX.GetColor("" + TheManager.currentCar + "CurrentFrontWindowColor").a * 1.1f;
             colorSetterParent.SetActive(true);
             tuningColorSetter.SetThumpPositions();
             windowTintSlider.SetActive(true);
@@ -1798,8 +1798,8 @@ public class TuningManager : MonoBehaviour
 
             tuningColorSetter.paintingType = "windowsSingle";
             tuningColorSetter.materialToSet = TheManager.frontWindowMat;
-            windowTintSlider.GetComponent<UISlider>().value = PlayerPrefsX.GetColor(string.Empty + TheManager.currentCar + "CurrentFrontWindowColor").a * 1.1f;
-            tuningColorSetter.transparency = PlayerPrefsX.GetColor(string.Empty + TheManager.currentCar + "CurrentFrontWindowColor").a * 1.1f;
+            windowTintSlider.GetComponent<UISlider>().value = PlayerPrefsX.GetColor("" + TheManager.currentCar + "CurrentFrontWindowColor").a * 1.1f;
+            tuningColorSetter.transparency = PlayerPrefsX.GetColor("" + TheManager.currentCar + "CurrentFrontWindowColor").a * 1.1f;
             colorSetterParent.SetActive(true);
             tuningColorSetter.SetThumpPositions();
             windowTintSlider.SetActive(true);
@@ -1813,8 +1813,8 @@ public class TuningManager : MonoBehaviour
 
             tuningColorSetter.paintingType = "windowsSingle";
             tuningColorSetter.materialToSet = TheManager.backWindowMat;
-            windowTintSlider.GetComponent<UISlider>().value = PlayerPrefsX.GetColor(string.Empty + TheManager.currentCar + "CurrentRearWindowColor").a * 1.1f;
-            tuningColorSetter.transparency = PlayerPrefsX.GetColor(string.Empty + TheManager.currentCar + "CurrentRearWindowColor").a * 1.1f;
+            windowTintSlider.GetComponent<UISlider>().value = PlayerPrefsX.GetColor("" + TheManager.currentCar + "CurrentRearWindowColor").a * 1.1f;
+            tuningColorSetter.transparency = PlayerPrefsX.GetColor("" + TheManager.currentCar + "CurrentRearWindowColor").a * 1.1f;
             colorSetterParent.SetActive(true);
             tuningColorSetter.SetThumpPositions();
             windowTintSlider.SetActive(true);
@@ -1829,8 +1829,8 @@ public class TuningManager : MonoBehaviour
             tuningColorSetter.paintingType = "windowsSide";
             tuningColorSetter.materialToSet = TheManager.sideWindowMat;
             tuningColorSetter.mattwo = TheManager.sideBackWindowMat;
-            windowTintSlider.GetComponent<UISlider>().value = PlayerPrefsX.GetColor(string.Empty + TheManager.currentCar + "CurrentSideWindowColor").a * 1.1f;
-            tuningColorSetter.transparency = PlayerPrefsX.GetColor(string.Empty + TheManager.currentCar + "CurrentSideWindowColor").a * 1.1f;
+            windowTintSlider.GetComponent<UISlider>().value = PlayerPrefsX.GetColor("" + TheManager.currentCar + "CurrentSideWindowColor").a * 1.1f;
+            tuningColorSetter.transparency = PlayerPrefsX.GetColor("" + TheManager.currentCar + "CurrentSideWindowColor").a * 1.1f;
             colorSetterParent.SetActive(true);
             tuningColorSetter.SetThumpPositions();
             windowTintSlider.SetActive(true);
@@ -1852,10 +1852,10 @@ public class TuningManager : MonoBehaviour
         {
             TweenCamera(-140, -4.5f, 0.2f, 0.7f, 5);
 
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodySoftness") - 0.75f) * 4;
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentWideBodySoftness") - 0.75f) * 4;
             tuningColorSetter.paintingType = "metallicFull";
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodySoftness");
-            tuningColorSetter.metallic = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodyMetallic");
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentWideBodySoftness");
+            tuningColorSetter.metallic = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentWideBodyMetallic");
             metallicParent.SetActive(true);
             currentMetalPrice = 50;
         }
@@ -1864,11 +1864,11 @@ public class TuningManager : MonoBehaviour
         {
             TweenCamera(-120, -4.5f, 0.2f, 0.6f, 5);
 
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRimSoftness") - 0.75f) * 4;
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRimSoftness") - 0.75f) * 4;
             tuningColorSetter.paintingType = "metallicSingle";
             tuningColorSetter.materialToSet = TheManager.rimMat;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRimSoftness");
-            tuningColorSetter.metallic = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRimMetallic");
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRimSoftness");
+            tuningColorSetter.metallic = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRimMetallic");
             metallicParent.SetActive(true);
             currentMetalPrice = 10;
         }
@@ -1877,11 +1877,11 @@ public class TuningManager : MonoBehaviour
         {
             TweenCamera(-20, -4.5f, 0.5f, 0, 5);
 
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentSpoilerSoftness") - 0.75f) * 4;
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentSpoilerSoftness") - 0.75f) * 4;
             tuningColorSetter.paintingType = "metallicSingle";
             tuningColorSetter.materialToSet = TheManager.spoilerMat;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentSpoilerSoftness");
-            tuningColorSetter.metallic = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentSpoilerMetallic");
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentSpoilerSoftness");
+            tuningColorSetter.metallic = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentSpoilerMetallic");
             metallicParent.SetActive(true);
             currentMetalPrice = 5;
         }
@@ -1890,11 +1890,11 @@ public class TuningManager : MonoBehaviour
         {
             TweenCamera(-140, -2.3f, 0.9f, 0, 5);
 
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRoofScoopSoftness") - 0.75f) * 4;
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRoofScoopSoftness") - 0.75f) * 4;
             tuningColorSetter.paintingType = "metallicSingle";
             tuningColorSetter.materialToSet = TheManager.roofScoopMat;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRoofScoopSoftness");
-            tuningColorSetter.metallic = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRoofScoopMetallic");
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRoofScoopSoftness");
+            tuningColorSetter.metallic = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRoofScoopMetallic");
             metallicParent.SetActive(true);
             currentMetalPrice = 5;
         }
@@ -1903,11 +1903,11 @@ public class TuningManager : MonoBehaviour
         {
             TweenCamera(-165, -4, 0.45f, 0.5f, 5);
 
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentHoodSoftness") - 0.75f) * 4;
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentHoodSoftness") - 0.75f) * 4;
             tuningColorSetter.paintingType = "metallicSingle";
             tuningColorSetter.materialToSet = TheManager.hoodMat;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentHoodSoftness");
-            tuningColorSetter.metallic = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentHoodMetallic");
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentHoodSoftness");
+            tuningColorSetter.metallic = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentHoodMetallic");
             metallicParent.SetActive(true);
             currentMetalPrice = 10;
         }
@@ -1916,11 +1916,11 @@ public class TuningManager : MonoBehaviour
         {
             TweenCamera(-140, -2.5f, 1, 0, 5);
 
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRoofSoftness") - 0.75f) * 4;
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRoofSoftness") - 0.75f) * 4;
             tuningColorSetter.paintingType = "metallicSingle";
             tuningColorSetter.materialToSet = TheManager.roofMat;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRoofSoftness");
-            tuningColorSetter.metallic = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRoofMetallic");
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRoofSoftness");
+            tuningColorSetter.metallic = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRoofMetallic");
             metallicParent.SetActive(true);
             currentMetalPrice = 10;
         }
@@ -1929,11 +1929,11 @@ public class TuningManager : MonoBehaviour
         {
             TweenCamera(-20, -4.5f, 0.4f, 0, 5);
 
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentTrunkLidSoftness") - 0.75f) * 4;
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentTrunkLidSoftness") - 0.75f) * 4;
             tuningColorSetter.paintingType = "metallicSingle";
             tuningColorSetter.materialToSet = TheManager.bagMat;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentTrunkLidSoftness");
-            tuningColorSetter.metallic = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentTrunkLidMetallic");
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentTrunkLidSoftness");
+            tuningColorSetter.metallic = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentTrunkLidMetallic");
             metallicParent.SetActive(true);
             currentMetalPrice = 10;
         }
@@ -1942,11 +1942,11 @@ public class TuningManager : MonoBehaviour
         {
             TweenCamera(-140, -4.5f, 0.2f, 1.1f, 5);
 
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodySoftness") - 0.75f) * 4;
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentWideBodySoftness") - 0.75f) * 4;
             tuningColorSetter.paintingType = "metallicSingle";
             tuningColorSetter.materialToSet = TheManager.wideBodyMat;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodySoftness");
-            tuningColorSetter.metallic = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodyMetallic");
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentWideBodySoftness");
+            tuningColorSetter.metallic = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentWideBodyMetallic");
             metallicParent.SetActive(true);
             currentMetalPrice = 10;
         }
@@ -1955,11 +1955,11 @@ public class TuningManager : MonoBehaviour
         {
             TweenCamera(-20, -4.5f, 0.1f, 0, 5);
 
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRearBumperSoftness") - 0.75f) * 4;
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRearBumperSoftness") - 0.75f) * 4;
             tuningColorSetter.paintingType = "metallicSingle";
             tuningColorSetter.materialToSet = TheManager.backBumperMat;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRearBumperSoftness");
-            tuningColorSetter.metallic = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentRearBumperMetallic");
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRearBumperSoftness");
+            tuningColorSetter.metallic = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentRearBumperMetallic");
             metallicParent.SetActive(true);
             currentMetalPrice = 10;
         }
@@ -1968,11 +1968,11 @@ public class TuningManager : MonoBehaviour
         {
             TweenCamera(-160, -4.5f, 0, 1, 5);
 
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentFrontBumperSoftness") - 0.75f) * 4;
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentFrontBumperSoftness") - 0.75f) * 4;
             tuningColorSetter.paintingType = "metallicSingle";
             tuningColorSetter.materialToSet = TheManager.frontBumperMat;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentFrontBumperSoftness");
-            tuningColorSetter.metallic = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentFrontBumperMetallic");
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentFrontBumperSoftness");
+            tuningColorSetter.metallic = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentFrontBumperMetallic");
             metallicParent.SetActive(true);
             currentMetalPrice = 10;
         }
@@ -1981,11 +1981,11 @@ public class TuningManager : MonoBehaviour
         {
             TweenCamera(-120, -4.5f, 0.2f, 0, 5);
 
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentDoorsSoftness") - 0.75f) * 4;
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentDoorsSoftness") - 0.75f) * 4;
             tuningColorSetter.paintingType = "metallicSingle";
             tuningColorSetter.materialToSet = TheManager.doorMat;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentDoorsSoftness");
-            tuningColorSetter.metallic = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentDoorsMetallic");
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentDoorsSoftness");
+            tuningColorSetter.metallic = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentDoorsMetallic");
             metallicParent.SetActive(true);
             currentMetalPrice = 10;
         }
@@ -1994,11 +1994,11 @@ public class TuningManager : MonoBehaviour
         {
             TweenCamera(-110, -4.5f, 0.1f, 0, 5);
 
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentSideSkirtsSoftness") - 0.75f) * 4;
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentSideSkirtsSoftness") - 0.75f) * 4;
             tuningColorSetter.paintingType = "metallicSingle";
             tuningColorSetter.materialToSet = TheManager.sidePanelMat;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentSideSkirtsSoftness");
-            tuningColorSetter.metallic = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentSideSkirtsMetallic");
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentSideSkirtsSoftness");
+            tuningColorSetter.metallic = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentSideSkirtsMetallic");
             metallicParent.SetActive(true);
             currentMetalPrice = 10;
         }
@@ -2007,11 +2007,11 @@ public class TuningManager : MonoBehaviour
         {
             TweenCamera(-165, -4, 0.45f, 0.5f, 5);
 
-            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentHoodInletSoftness") - 0.75f) * 4;
+            softnessSlider.GetComponent<UISlider>().value = (PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentHoodInletSoftness") - 0.75f) * 4;
             tuningColorSetter.paintingType = "metallicSingle";
             tuningColorSetter.materialToSet = TheManager.hoodInletMat;
-            tuningColorSetter.softness = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentHoodInletSoftness");
-            tuningColorSetter.metallic = PlayerPrefs.GetFloat(string.Empty + TheManager.currentCar + "CurrentHoodInletMetallic");
+            tuningColorSetter.softness = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentHoodInletSoftness");
+            tuningColorSetter.metallic = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentHoodInletMetallic");
             metallicParent.SetActive(true);
             currentMetalPrice = 10;
         }
@@ -2036,7 +2036,7 @@ public class TuningManager : MonoBehaviour
                 perfPackageProperties = packageObjects[i].GetComponent<PerformancePackageProperties>();
                 currentArrayNumber = 0;
                 currentArrayNumberToRemember = 0;
-                perfPackageProperties.packageNumberLabel.text = string.Empty + (selectedPerformanceLevel + i);
+                perfPackageProperties.packageNumberLabel.text = "" + (selectedPerformanceLevel + i);
                 perfPackageProperties.packageNameLabel.text = PackageSelectorName(selectedPerformanceLevel + i, selectedStockLevel - selectedPerformanceLevel);
                 if(TheManager.performancePackRequiredLevel(selectedPerformanceLevel + i) <= TheManager.currentEventLevel(TheManager.currentLeague(TheManager.currentCup())))
                 {
@@ -2067,7 +2067,7 @@ public class TuningManager : MonoBehaviour
                 perfPackageProperties = packageObjects[i].GetComponent<PerformancePackageProperties>();
                 currentArrayNumber = 0;
                 currentArrayNumberToRemember = 0;
-                perfPackageProperties.packageNumberLabel.text = string.Empty + (selectedPerformanceLevel + i);
+                perfPackageProperties.packageNumberLabel.text = "" + (selectedPerformanceLevel + i);
                 perfPackageProperties.packageNameLabel.text = PackageSelectorName(selectedPerformanceLevel + i, selectedStockLevel - selectedPerformanceLevel);
 
                 if (TheManager.performancePackRequiredLevel(selectedPerformanceLevel + i) <= TheManager.currentEventLevel(TheManager.currentLeague(TheManager.currentCup())))
@@ -2098,7 +2098,7 @@ public class TuningManager : MonoBehaviour
                 perfPackageProperties = packageObjects[i].GetComponent<PerformancePackageProperties>();
                 currentArrayNumber = 0;
                 currentArrayNumberToRemember = 0;
-                perfPackageProperties.packageNumberLabel.text = string.Empty + (selectedPerformanceLevel + i);
+                perfPackageProperties.packageNumberLabel.text = "" + (selectedPerformanceLevel + i);
                 perfPackageProperties.packageNameLabel.text = PackageSelectorName(selectedPerformanceLevel + i, selectedStockLevel - selectedPerformanceLevel);
 
                 if (TheManager.performancePackRequiredLevel(selectedPerformanceLevel + i) <= TheManager.currentEventLevel(TheManager.currentLeague(TheManager.currentCup())))
@@ -2129,7 +2129,7 @@ public class TuningManager : MonoBehaviour
                 perfPackageProperties = packageObjects[i].GetComponent<PerformancePackageProperties>();
                 currentArrayNumber = 0;
                 currentArrayNumberToRemember = 0;
-                perfPackageProperties.packageNumberLabel.text = string.Empty + (selectedPerformanceLevel + i);
+                perfPackageProperties.packageNumberLabel.text = "" + (selectedPerformanceLevel + i);
                 perfPackageProperties.packageNameLabel.text = PackageSelectorName(selectedPerformanceLevel + i, selectedStockLevel - selectedPerformanceLevel);
 
                 if (TheManager.performancePackRequiredLevel(selectedPerformanceLevel + i) <= TheManager.currentEventLevel(TheManager.currentLeague(TheManager.currentCup())))
@@ -2160,7 +2160,7 @@ public class TuningManager : MonoBehaviour
                 perfPackageProperties = packageObjects[i].GetComponent<PerformancePackageProperties>();
                 currentArrayNumber = 0;
                 currentArrayNumberToRemember = 0;
-                perfPackageProperties.packageNumberLabel.text = string.Empty + (selectedPerformanceLevel + i);
+                perfPackageProperties.packageNumberLabel.text = "" + (selectedPerformanceLevel + i);
                 perfPackageProperties.packageNameLabel.text = PackageSelectorName(selectedPerformanceLevel + i, selectedStockLevel - selectedPerformanceLevel);
 
                 if (TheManager.performancePackRequiredLevel(selectedPerformanceLevel + i) <= TheManager.currentEventLevel(TheManager.currentLeague(TheManager.currentCup())))
@@ -2191,7 +2191,7 @@ public class TuningManager : MonoBehaviour
                 perfPackageProperties = packageObjects[i].GetComponent<PerformancePackageProperties>();
                 currentArrayNumber = 0;
                 currentArrayNumberToRemember = 0;
-                perfPackageProperties.packageNumberLabel.text = string.Empty + (selectedPerformanceLevel + i);
+                perfPackageProperties.packageNumberLabel.text = "" + (selectedPerformanceLevel + i);
                 perfPackageProperties.packageNameLabel.text = PackageSelectorName(selectedPerformanceLevel + i, selectedStockLevel - selectedPerformanceLevel);
 
                 if (TheManager.performancePackRequiredLevel(selectedPerformanceLevel + i) <= TheManager.currentEventLevel(TheManager.currentLeague(TheManager.currentCup())))
@@ -2222,7 +2222,7 @@ public class TuningManager : MonoBehaviour
                 perfPackageProperties = packageObjects[i].GetComponent<PerformancePackageProperties>();
                 currentArrayNumber = 0;
                 currentArrayNumberToRemember = 0;
-                perfPackageProperties.packageNumberLabel.text = string.Empty + (selectedPerformanceLevel + i);
+                perfPackageProperties.packageNumberLabel.text = "" + (selectedPerformanceLevel + i);
                 perfPackageProperties.packageNameLabel.text = PackageSelectorName(selectedPerformanceLevel + i, selectedStockLevel - selectedPerformanceLevel);
 
                 if (TheManager.performancePackRequiredLevel(selectedPerformanceLevel + i) <= TheManager.currentEventLevel(TheManager.currentLeague(TheManager.currentCup())))
@@ -2253,7 +2253,7 @@ public class TuningManager : MonoBehaviour
                 perfPackageProperties = packageObjects[i].GetComponent<PerformancePackageProperties>();
                 currentArrayNumber = 0;
                 currentArrayNumberToRemember = 0;
-                perfPackageProperties.packageNumberLabel.text = string.Empty + (selectedPerformanceLevel + i);
+                perfPackageProperties.packageNumberLabel.text = "" + (selectedPerformanceLevel + i);
                 perfPackageProperties.packageNameLabel.text = PackageSelectorName(selectedPerformanceLevel + i, selectedStockLevel - selectedPerformanceLevel);
 
                 if (TheManager.performancePackRequiredLevel(selectedPerformanceLevel + i) <= TheManager.currentEventLevel(TheManager.currentLeague(TheManager.currentCup())))
@@ -2284,7 +2284,7 @@ public class TuningManager : MonoBehaviour
                 perfPackageProperties = packageObjects[i].GetComponent<PerformancePackageProperties>();
                 currentArrayNumber = 0;
                 currentArrayNumberToRemember = 0;
-                perfPackageProperties.packageNumberLabel.text = string.Empty + (selectedPerformanceLevel + i);
+                perfPackageProperties.packageNumberLabel.text = "" + (selectedPerformanceLevel + i);
                 perfPackageProperties.packageNameLabel.text = PackageSelectorName(selectedPerformanceLevel + i, selectedStockLevel - selectedPerformanceLevel);
 
                 if (TheManager.performancePackRequiredLevel(selectedPerformanceLevel + i) <= TheManager.currentEventLevel(TheManager.currentLeague(TheManager.currentCup())))
@@ -2351,12 +2351,12 @@ public class TuningManager : MonoBehaviour
                 selectorDotsParent.SetActive(true);
                 DisableSelectorArrow();
                 partSelectorDots.transform.localPosition = new Vector3(0, currentArrayNumber * dotDistance, 0);
-                costLabel.text = string.Empty + TheManager.partPrice(currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().price);
+                costLabel.text = "" + TheManager.partPrice(currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().price);
             }
             if(currentTuningType == "Visual")
             {
                 DisableSelectorArrow();
-                costLabel.text = string.Empty + currentPrice;
+                costLabel.text = "" + currentPrice;
             }
             if(currentTuningType == "Performance")
             {
@@ -2396,7 +2396,7 @@ public class TuningManager : MonoBehaviour
 
     public void SetPartName()
     {
-        partNameLabel.text = string.Empty + currentShowingButtons[currentBodyButtonNumber].GetComponent<BodyPartsButton>().partsNameLocal;
+        partNameLabel.text = "" + currentShowingButtons[currentBodyButtonNumber].GetComponent<BodyPartsButton>().partsNameLocal;
     }
 
     public void PartButtonSprite(bool selected)
@@ -2449,7 +2449,7 @@ public class TuningManager : MonoBehaviour
         mainButtonsParent.GetComponent<TweenAlpha>().to = 0;
         TheManager.AlphaTweener(mainButtonsParent);
         TheManager.AlphaTweener(clickedSprite);
-        cashLabel.text = string.Empty + PlayerPrefs.GetInt(TheManager.currentPlayerName + "Cash");
+        cashLabel.text = "" + PlayerPrefs.GetInt(TheManager.currentPlayerName + "Cash");
 
         cameraRotateButtonObject.SetActive(true);
 
@@ -2843,7 +2843,7 @@ public class TuningManager : MonoBehaviour
             }
             
             
-            costLabel.text = string.Empty + TheManager.partPrice(currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().price);
+            costLabel.text = "" + TheManager.partPrice(currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().price);
             clickAudioSource.PlayOneShot(bodyPartsSelectorClip,0.6f);
         }
 
@@ -2919,7 +2919,7 @@ public class TuningManager : MonoBehaviour
                         break;
                 }
 
-                costLabel.text = string.Empty + currentPrice;
+                costLabel.text = "" + currentPrice;
 
                 switch (currentPartsName)
                 {
@@ -3005,7 +3005,7 @@ public class TuningManager : MonoBehaviour
             }
             else
             {
-                performanceRequiredLevelLabel.text = string.Empty + TheManager.leagues[(adjustedPerformanceArrayNumber*2)-1];
+                performanceRequiredLevelLabel.text = "" + TheManager.leagues[(adjustedPerformanceArrayNumber*2)-1];
                 performanceLockedInfoParent.SetActive(true);
                 performanceUnlockedInfoParent.SetActive(false);
 
@@ -3149,7 +3149,7 @@ public class TuningManager : MonoBehaviour
     public void ApplyChanges()
     {
         PlayerPrefs.SetInt(TheManager.currentPlayerName + "Cash", currentCash - currentPrice);
-        cashLabel.text = string.Empty + PlayerPrefs.GetInt(TheManager.currentPlayerName + "Cash");
+        cashLabel.text = "" + PlayerPrefs.GetInt(TheManager.currentPlayerName + "Cash");
         TheManager.AddLevelPoints(currentPrice / 10f);
         if (currentTuningType == "BodyParts")
         {
@@ -3159,39 +3159,39 @@ public class TuningManager : MonoBehaviour
             installedSprite.SetActive(true);
             if (currentPartsName == "REAR BUMPERS")
             {
-                PlayerPrefs.SetString(string.Empty + TheManager.currentCar + "CurrentBackBumperID", currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().partNo);
+                PlayerPrefs.SetString("" + TheManager.currentCar + "CurrentBackBumperID", currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().partNo);
             }
             if (currentPartsName == "FRONT BUMPERS")
             {
-                PlayerPrefs.SetString(string.Empty + TheManager.currentCar + "CurrentFrontBumperID", currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().partNo);
+                PlayerPrefs.SetString("" + TheManager.currentCar + "CurrentFrontBumperID", currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().partNo);
             }
             if (currentPartsName == "HOODS")
             {
-                PlayerPrefs.SetString(string.Empty + TheManager.currentCar + "CurrentHoodID", currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().partNo);
+                PlayerPrefs.SetString("" + TheManager.currentCar + "CurrentHoodID", currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().partNo);
             }
             if (currentPartsName == "SIDE SKIRTS")
             {
-                PlayerPrefs.SetString(string.Empty + TheManager.currentCar + "CurrentSidePanelID", currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().partNo);
+                PlayerPrefs.SetString("" + TheManager.currentCar + "CurrentSidePanelID", currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().partNo);
             }
             if (currentPartsName == "WIDE BODIES")
             {
-                PlayerPrefs.SetString(string.Empty + TheManager.currentCar + "CurrentWideBodyID", currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().partNo);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodyWidth", currentShowingArray[currentArrayNumber].GetComponent<WideBodyProperties>().width);
+                PlayerPrefs.SetString("" + TheManager.currentCar + "CurrentWideBodyID", currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().partNo);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentWideBodyWidth", currentShowingArray[currentArrayNumber].GetComponent<WideBodyProperties>().width);
                 installedWheelWidthX = currentPartKeeper.wheelPositions[0].transform.localPosition.x;
             }
             if (currentPartsName == "ROOF SCOOPS")
             {
-                PlayerPrefs.SetString(string.Empty + TheManager.currentCar + "CurrentRoofScoopID", currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().partNo);
+                PlayerPrefs.SetString("" + TheManager.currentCar + "CurrentRoofScoopID", currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().partNo);
             }
             if (currentPartsName == "SPOILERS")
             {
-                PlayerPrefs.SetString(string.Empty + TheManager.currentCar + "CurrentSpoilerID", currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().partNo);
+                PlayerPrefs.SetString("" + TheManager.currentCar + "CurrentSpoilerID", currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().partNo);
             }
             if (rimEditing == true)
             {
-                PlayerPrefs.SetString(string.Empty + TheManager.currentCar + "CurrentRimType", selectedRimType);
-                PlayerPrefs.SetString(string.Empty + TheManager.currentCar + "CurrentRimID", currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().partNo);
-                PlayerPrefs.SetString(string.Empty + TheManager.currentCar + "CurrentTireSizeID", selectedTireSizeID);
+                PlayerPrefs.SetString("" + TheManager.currentCar + "CurrentRimType", selectedRimType);
+                PlayerPrefs.SetString("" + TheManager.currentCar + "CurrentRimID", currentShowingArray[currentArrayNumber].GetComponent<PartProperties>().partNo);
+                PlayerPrefs.SetString("" + TheManager.currentCar + "CurrentTireSizeID", selectedTireSizeID);
                 TheManager.currentTireSizeID = selectedTireSizeID;
             }
             installPartAudioSource.PlayOneShot(installPartClips[Random.Range(0, installPartClips.Length)],0.5f);
@@ -3201,287 +3201,287 @@ public class TuningManager : MonoBehaviour
         {
             if (currentPartsName == "FULL-BODY PAINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentRearBumperColor", tuningColorSetter.color.ToColor());
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentFrontBumperColor", tuningColorSetter.color.ToColor());
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentSideSkirtsColor", tuningColorSetter.color.ToColor());
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentWideBodyColor", tuningColorSetter.color.ToColor());
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentDoorsColor", tuningColorSetter.color.ToColor());
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentHoodColor", tuningColorSetter.color.ToColor());
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentRoofColor", tuningColorSetter.color.ToColor());
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentTrunkLidColor", tuningColorSetter.color.ToColor());
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentSpoilerColor", tuningColorSetter.color.ToColor());
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentHoodInletColor", tuningColorSetter.color.ToColor());
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentRoofScoopColor", tuningColorSetter.color.ToColor());
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentRearBumperColor", tuningColorSetter.color.ToColor());
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentFrontBumperColor", tuningColorSetter.color.ToColor());
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentSideSkirtsColor", tuningColorSetter.color.ToColor());
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentWideBodyColor", tuningColorSetter.color.ToColor());
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentDoorsColor", tuningColorSetter.color.ToColor());
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentHoodColor", tuningColorSetter.color.ToColor());
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentRoofColor", tuningColorSetter.color.ToColor());
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentTrunkLidColor", tuningColorSetter.color.ToColor());
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentSpoilerColor", tuningColorSetter.color.ToColor());
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentHoodInletColor", tuningColorSetter.color.ToColor());
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentRoofScoopColor", tuningColorSetter.color.ToColor());
 
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentSpoilerSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentHoodSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRoofSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRoofScoopSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentTrunkLidSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodySoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRearBumperSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentFrontBumperSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentDoorsSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentSideSkirtsSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentHoodInletSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentSpoilerMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentHoodMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRoofMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRoofScoopMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentTrunkLidMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodyMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRearBumperMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentFrontBumperMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentDoorsMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentSideSkirtsMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentHoodInletMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentSpoilerSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentHoodSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRoofSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRoofScoopSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentTrunkLidSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentWideBodySoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRearBumperSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentFrontBumperSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentDoorsSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentSideSkirtsSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentHoodInletSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentSpoilerMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentHoodMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRoofMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRoofScoopMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentTrunkLidMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentWideBodyMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRearBumperMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentFrontBumperMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentDoorsMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentSideSkirtsMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentHoodInletMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "RIM PAINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentRimColor", tuningColorSetter.color.ToColor());
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRimSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRimMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentRimColor", tuningColorSetter.color.ToColor());
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRimSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRimMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "CALIPER PAINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentCaliperColor", tuningColorSetter.color.ToColor());
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentCaliperSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentCaliperMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentCaliperColor", tuningColorSetter.color.ToColor());
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentCaliperSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentCaliperMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "SPOILER PAINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentSpoilerColor", tuningColorSetter.color.ToColor());
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentSpoilerSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentSpoilerMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentSpoilerColor", tuningColorSetter.color.ToColor());
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentSpoilerSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentSpoilerMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "HOOD PAINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentHoodColor", tuningColorSetter.color.ToColor());
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentHoodSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentHoodMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentHoodColor", tuningColorSetter.color.ToColor());
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentHoodSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentHoodMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "ROOF PAINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentRoofColor", tuningColorSetter.color.ToColor());
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRoofSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRoofMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentRoofColor", tuningColorSetter.color.ToColor());
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRoofSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRoofMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "ROOF SCOOP PAINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentRoofScoopColor", tuningColorSetter.color.ToColor());
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRoofScoopSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRoofScoopMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentRoofScoopColor", tuningColorSetter.color.ToColor());
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRoofScoopSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRoofScoopMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "TRUNK LID PAINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentTrunkLidColor", tuningColorSetter.color.ToColor());
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentTrunkLidSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentTrunkLidMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentTrunkLidColor", tuningColorSetter.color.ToColor());
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentTrunkLidSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentTrunkLidMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "WIDE BODY PAINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentWideBodyColor", tuningColorSetter.color.ToColor());
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodySoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodyMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentWideBodyColor", tuningColorSetter.color.ToColor());
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentWideBodySoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentWideBodyMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "REAR BUMPER PAINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentRearBumperColor", tuningColorSetter.color.ToColor());
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRearBumperSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRearBumperMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentRearBumperColor", tuningColorSetter.color.ToColor());
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRearBumperSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRearBumperMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "FRONT BUMPER PAINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentFrontBumperColor", tuningColorSetter.color.ToColor());
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentFrontBumperSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentFrontBumperMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentFrontBumperColor", tuningColorSetter.color.ToColor());
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentFrontBumperSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentFrontBumperMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "DOORS PAINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentDoorsColor", tuningColorSetter.color.ToColor());
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentDoorsSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentDoorsMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentDoorsColor", tuningColorSetter.color.ToColor());
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentDoorsSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentDoorsMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "SIDE SKIRTS PAINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentSideSkirtsColor", tuningColorSetter.color.ToColor());
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentSideSkirtsSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentSideSkirtsMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentSideSkirtsColor", tuningColorSetter.color.ToColor());
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentSideSkirtsSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentSideSkirtsMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "HOOD INLET PAINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentHoodInletColor", tuningColorSetter.color.ToColor());
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentHoodInletSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentHoodInletMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentHoodInletColor", tuningColorSetter.color.ToColor());
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentHoodInletSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentHoodInletMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "FULL-BODY METAL")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentRearBumperColor", tuningColorSetter.colorToSet);
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentFrontBumperColor", tuningColorSetter.colorToSet);
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentSideSkirtsColor", tuningColorSetter.colorToSet);
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentWideBodyColor", tuningColorSetter.colorToSet);
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentDoorsColor", tuningColorSetter.colorToSet);
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentHoodColor", tuningColorSetter.colorToSet);
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentRoofColor", tuningColorSetter.colorToSet);
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentTrunkLidColor", tuningColorSetter.colorToSet);
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentSpoilerColor", tuningColorSetter.colorToSet);
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentHoodInletColor", tuningColorSetter.colorToSet);
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentRoofScoopColor", tuningColorSetter.colorToSet);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentSpoilerSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentHoodSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRoofSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRoofScoopSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentTrunkLidSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodySoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRearBumperSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentFrontBumperSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentDoorsSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentSideSkirtsSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentHoodInletSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentSpoilerMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentHoodMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRoofMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRoofScoopMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentTrunkLidMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodyMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRearBumperMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentFrontBumperMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentDoorsMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentSideSkirtsMetallic", tuningColorSetter.metallic);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentHoodInletMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentRearBumperColor", tuningColorSetter.colorToSet);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentFrontBumperColor", tuningColorSetter.colorToSet);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentSideSkirtsColor", tuningColorSetter.colorToSet);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentWideBodyColor", tuningColorSetter.colorToSet);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentDoorsColor", tuningColorSetter.colorToSet);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentHoodColor", tuningColorSetter.colorToSet);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentRoofColor", tuningColorSetter.colorToSet);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentTrunkLidColor", tuningColorSetter.colorToSet);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentSpoilerColor", tuningColorSetter.colorToSet);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentHoodInletColor", tuningColorSetter.colorToSet);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentRoofScoopColor", tuningColorSetter.colorToSet);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentSpoilerSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentHoodSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRoofSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRoofScoopSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentTrunkLidSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentWideBodySoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRearBumperSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentFrontBumperSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentDoorsSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentSideSkirtsSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentHoodInletSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentSpoilerMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentHoodMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRoofMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRoofScoopMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentTrunkLidMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentWideBodyMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRearBumperMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentFrontBumperMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentDoorsMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentSideSkirtsMetallic", tuningColorSetter.metallic);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentHoodInletMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "RIMS METAL")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentRimColor", tuningColorSetter.colorToSet);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRimSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRimMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentRimColor", tuningColorSetter.colorToSet);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRimSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRimMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "SPOILER METAL")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentSpoilerColor", tuningColorSetter.colorToSet);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentSpoilerSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentSpoilerMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentSpoilerColor", tuningColorSetter.colorToSet);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentSpoilerSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentSpoilerMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "HOOD METAL")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentHoodColor", tuningColorSetter.colorToSet);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentHoodSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentHoodMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentHoodColor", tuningColorSetter.colorToSet);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentHoodSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentHoodMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "ROOF METAL")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentRoofColor", tuningColorSetter.colorToSet);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRoofSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRoofMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentRoofColor", tuningColorSetter.colorToSet);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRoofSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRoofMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "ROOF SCOOP METAL")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentRoofScoopColor", tuningColorSetter.colorToSet);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRoofScoopSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRoofScoopMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentRoofScoopColor", tuningColorSetter.colorToSet);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRoofScoopSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRoofScoopMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "TRUNK LID METAL")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentTrunkLidColor", tuningColorSetter.colorToSet);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentTrunkLidSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentTrunkLidMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentTrunkLidColor", tuningColorSetter.colorToSet);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentTrunkLidSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentTrunkLidMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "WIDE BODY METAL")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentWideBodyColor", tuningColorSetter.colorToSet);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodySoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentWideBodyMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentWideBodyColor", tuningColorSetter.colorToSet);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentWideBodySoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentWideBodyMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "REAR BUMPER METAL")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentRearBumperColor", tuningColorSetter.colorToSet);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRearBumperSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentRearBumperMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentRearBumperColor", tuningColorSetter.colorToSet);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRearBumperSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentRearBumperMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "FRONT BUMPER METAL")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentFrontBumperColor", tuningColorSetter.colorToSet);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentFrontBumperSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentFrontBumperMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentFrontBumperColor", tuningColorSetter.colorToSet);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentFrontBumperSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentFrontBumperMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "DOORS METAL")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentDoorsColor", tuningColorSetter.colorToSet);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentDoorsSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentDoorsMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentDoorsColor", tuningColorSetter.colorToSet);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentDoorsSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentDoorsMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "SIDE SKIRTS METAL")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentSideSkirtsColor", tuningColorSetter.colorToSet);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentSideSkirtsSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentSideSkirtsMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentSideSkirtsColor", tuningColorSetter.colorToSet);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentSideSkirtsSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentSideSkirtsMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "HOOD INLET METAL")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentHoodInletColor", tuningColorSetter.colorToSet);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentHoodInletSoftness", tuningColorSetter.softness);
-                PlayerPrefs.SetFloat(string.Empty + TheManager.currentCar + "CurrentHoodInletMetallic", tuningColorSetter.metallic);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentHoodInletColor", tuningColorSetter.colorToSet);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentHoodInletSoftness", tuningColorSetter.softness);
+                PlayerPrefs.SetFloat("" + TheManager.currentCar + "CurrentHoodInletMetallic", tuningColorSetter.metallic);
             }
 
             if (currentPartsName == "PLAIN VINYLS")
             {
-                PlayerPrefs.SetString(string.Empty + TheManager.currentCar + "CurrentVinylType", "Plain");
-                PlayerPrefs.SetString(string.Empty + TheManager.currentCar + "CurrentVinylName", currentShowingTextures[currentArrayNumber].name);
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentVinylColor", tuningColorSetter.color.ToColor());
+                PlayerPrefs.SetString("" + TheManager.currentCar + "CurrentVinylType", "Plain");
+                PlayerPrefs.SetString("" + TheManager.currentCar + "CurrentVinylName", currentShowingTextures[currentArrayNumber].name);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentVinylColor", tuningColorSetter.color.ToColor());
                 TheManager.GetCurrentCarValues(true);
             }
 
             if (currentPartsName == "LEGENDARY VINYLS")
             {
-                PlayerPrefs.SetString(string.Empty + TheManager.currentCar + "CurrentVinylType", "Legendary");
-                PlayerPrefs.SetString(string.Empty + TheManager.currentCar + "CurrentVinylName", currentShowingTextures[currentArrayNumber].name);
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentVinylColor", tuningColorSetter.color.ToColor());
+                PlayerPrefs.SetString("" + TheManager.currentCar + "CurrentVinylType", "Legendary");
+                PlayerPrefs.SetString("" + TheManager.currentCar + "CurrentVinylName", currentShowingTextures[currentArrayNumber].name);
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentVinylColor", tuningColorSetter.color.ToColor());
                 TheManager.GetCurrentCarValues(true);
             }
 
             if (currentPartsName == "FULL WINDOW TINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentFrontWindowColor", tuningColorSetter.color.ToColor());
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentRearWindowColor", tuningColorSetter.color.ToColor());
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentSideWindowColor", tuningColorSetter.color.ToColor());
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentFrontWindowColor", tuningColorSetter.color.ToColor());
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentRearWindowColor", tuningColorSetter.color.ToColor());
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentSideWindowColor", tuningColorSetter.color.ToColor());
             }
             if (currentPartsName == "FRONT WINDOW TINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentFrontWindowColor", tuningColorSetter.color.ToColor());
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentFrontWindowColor", tuningColorSetter.color.ToColor());
             }
             if (currentPartsName == "REAR WINDOW TINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentRearWindowColor", tuningColorSetter.color.ToColor());
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentRearWindowColor", tuningColorSetter.color.ToColor());
             }
             if (currentPartsName == "SIDE WINDOW TINT")
             {
-                PlayerPrefsX.SetColor(string.Empty + TheManager.currentCar + "CurrentSideWindowColor", tuningColorSetter.color.ToColor());
+                PlayerPrefsX.SetColor("" + TheManager.currentCar + "CurrentSideWindowColor", tuningColorSetter.color.ToColor());
             }
 
             installPartAudioSource.PlayOneShot(visualPaintClip);
@@ -3494,39 +3494,39 @@ public class TuningManager : MonoBehaviour
             switch (currentPartsName)
             {
                 case "ENGINE":
-                    PlayerPrefs.SetInt(string.Empty + TheManager.currentCar + "CurrentEngineLevel", adjustedPerformanceArrayNumber);
+                    PlayerPrefs.SetInt("" + TheManager.currentCar + "CurrentEngineLevel", adjustedPerformanceArrayNumber);
                     break;
 
                 case "TRANSMISSION":
-                    PlayerPrefs.SetInt(string.Empty + TheManager.currentCar + "CurrentTransmissionLevel", adjustedPerformanceArrayNumber);
+                    PlayerPrefs.SetInt("" + TheManager.currentCar + "CurrentTransmissionLevel", adjustedPerformanceArrayNumber);
                     break;
 
                 case "GEARBOX":
-                    PlayerPrefs.SetInt(string.Empty + TheManager.currentCar + "CurrentGearLevel", adjustedPerformanceArrayNumber);
+                    PlayerPrefs.SetInt("" + TheManager.currentCar + "CurrentGearLevel", adjustedPerformanceArrayNumber);
                     break;
 
                 case "NITROUS OXIDE":
-                    PlayerPrefs.SetInt(string.Empty + TheManager.currentCar + "CurrentNOSLevel", adjustedPerformanceArrayNumber);
+                    PlayerPrefs.SetInt("" + TheManager.currentCar + "CurrentNOSLevel", adjustedPerformanceArrayNumber);
                     break;
 
                 case "TURBOCHARGER":
-                    PlayerPrefs.SetInt(string.Empty + TheManager.currentCar + "CurrentTurboLevel", adjustedPerformanceArrayNumber);
+                    PlayerPrefs.SetInt("" + TheManager.currentCar + "CurrentTurboLevel", adjustedPerformanceArrayNumber);
                     break;
 
                 case "SUPERCHARGER":
-                    PlayerPrefs.SetInt(string.Empty + TheManager.currentCar + "CurrentSuperchargerLevel", adjustedPerformanceArrayNumber);
+                    PlayerPrefs.SetInt("" + TheManager.currentCar + "CurrentSuperchargerLevel", adjustedPerformanceArrayNumber);
                     break;
 
                 case "STEERING SYSTEM":
-                    PlayerPrefs.SetInt(string.Empty + TheManager.currentCar + "CurrentSteeringLevel", adjustedPerformanceArrayNumber);
+                    PlayerPrefs.SetInt("" + TheManager.currentCar + "CurrentSteeringLevel", adjustedPerformanceArrayNumber);
                     break;
 
                 case "TIRES":
-                    PlayerPrefs.SetInt(string.Empty + TheManager.currentCar + "CurrentTireLevel", adjustedPerformanceArrayNumber);
+                    PlayerPrefs.SetInt("" + TheManager.currentCar + "CurrentTireLevel", adjustedPerformanceArrayNumber);
                     break;
 
                 case "SUSPENSIONS":
-                    PlayerPrefs.SetInt(string.Empty + TheManager.currentCar + "CurrentSuspensionLevel", adjustedPerformanceArrayNumber);
+                    PlayerPrefs.SetInt("" + TheManager.currentCar + "CurrentSuspensionLevel", adjustedPerformanceArrayNumber);
                     break;
             }
 
@@ -3579,10 +3579,10 @@ public class TuningManager : MonoBehaviour
 
     private void UpdateMainLabels()
     {
-        mainCashLabel.text = string.Empty + PlayerPrefs.GetInt(TheManager.currentPlayerName + "Cash").ToString("n0");
-        mainSpLabel.text = string.Empty + PlayerPrefs.GetInt(TheManager.currentPlayerName + "SP").ToString("n0");
-        mainDiamondLabel.text = string.Empty + PlayerPrefs.GetInt(TheManager.currentPlayerName + "Diamond").ToString("n0");
-        mainKMLabel.text = string.Empty + (PlayerPrefs.GetFloat(TheManager.currentPlayerName + "DriveKM") * mileMultiplier).ToString("n1");
+        mainCashLabel.text = "" + PlayerPrefs.GetInt(TheManager.currentPlayerName + "Cash").ToString("n0");
+        mainSpLabel.text = "" + PlayerPrefs.GetInt(TheManager.currentPlayerName + "SP").ToString("n0");
+        mainDiamondLabel.text = "" + PlayerPrefs.GetInt(TheManager.currentPlayerName + "Diamond").ToString("n0");
+        mainKMLabel.text = "" + (PlayerPrefs.GetFloat(TheManager.currentPlayerName + "DriveKM") * mileMultiplier).ToString("n1");
     }
 
     public void DisableFader()
