@@ -512,7 +512,7 @@ public class CarShopManager : MonoBehaviour {
 			PlayerPrefsX.SetColor (currentCar + "CurrentRearWindowColor" , stockCarProperties.stockWindowColor);
 			PlayerPrefsX.SetColor (currentCar + "CurrentSideWindowColor" , stockCarProperties.stockWindowColor);
 			PlayerPrefsX.SetColor (currentCar + "CurrentFrontLightColor" , stockCarProperties.stockFrontLightColor);
-			PlayerPrefsX.SetColor (currentCar + "CurrentRearLightColor" , stockCarProperties.stockRearLightColor);;
+			PlayerPrefsX.SetColor (currentCar + "CurrentRearLightColor" , stockCarProperties.stockRearLightColor);
 			PlayerPrefs.SetString (currentCar + "CurrentBuildType" , stockCarProperties.stockBuildType);
 			
 			PlayerPrefs.SetFloat (currentCar + "CurrentWeight" , stockCarProperties.stockWeight);

@@ -1103,7 +1103,7 @@ public static class TheManager
     {
         float levelPointToAdd = levelPoint * currentLevelPointMultiplier();
 
-        PlayerPrefs.SetInt(currentPlayerName + "LevelPoint", PlayerPrefs.GetInt(currentPlayerName + "LevelPoint") + (Mathf.RoundToInt((levelPointToAdd))));
+        PlayerPrefs.SetInt(currentPlayerName + "LevelPoint", PlayerPrefs.GetInt(currentPlayerName + "LevelPoint") + Mathf.RoundToInt(levelPointToAdd));
 
     }
 

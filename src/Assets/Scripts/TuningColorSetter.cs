@@ -16,7 +16,7 @@ public class TuningColorSetter : MonoBehaviour {
 
 	public void SetThumpPositions () {
 
-		color = HSBColor.FromColor (colorToSet); ;
+		color = HSBColor.FromColor (colorToSet);
 
 		transform.parent.BroadcastMessage ("SetColor", color);
 	}

@@ -98,7 +98,6 @@ public class TuningManager : MonoBehaviour
     public string[] rimIDs;
 
     int i;
-    int ii;
     [HideInInspector]
     public int currentArrayNumber;
 
@@ -537,12 +536,12 @@ public class TuningManager : MonoBehaviour
 
         installPartClips = Resources.LoadAll<AudioClip>("Audios/TuningShop/InstallPart");
 
-        AppAdvisory.Ads.Singleton<AppAdvisory.Ads.AdsManager>.instance.HideBanner();
+        AppAdvisory.Ads.AdsManager.instance.HideBanner();
     }
 
     void Start()
     {
-        AppAdvisory.Ads.Singleton<AppAdvisory.Ads.AdsManager>.instance.HideBanner();
+        AppAdvisory.Ads.AdsManager.instance.HideBanner();
 
         TheManager.SetBrakeMaterial(0.5f);
 
@@ -553,8 +552,6 @@ public class TuningManager : MonoBehaviour
 
     void Update()
     {
-        TheManager.theGameHour = todSky.Cycle.Hour;
-
         TheManager.theGameHour = todSky.Cycle.Hour;
 
         if (todSky.Cycle.Hour < 5.7f || todSky.Cycle.Hour > 15f)
@@ -2605,7 +2602,7 @@ public class TuningManager : MonoBehaviour
 
         if(Random.Range(0,10) > 9)
         {
-            AppAdvisory.Ads.Singleton<AppAdvisory.Ads.AdsManager>.instance.ShowInterstitial();
+            AppAdvisory.Ads.AdsManager.instance.ShowInterstitial();
         }
     }
 
