@@ -170,14 +170,12 @@ public static class TheManager
 
     public static int LevelPointDifference()
     {
-        int pointDifference = requiredLevelPointForLevel(currentLevel() + 1) - requiredLevelPointForLevel(currentLevel());
-        return pointDifference;
+        return requiredLevelPointForLevel(currentLevel() + 1) - requiredLevelPointForLevel(currentLevel());
     }
 
     public static int LevelPointTowardsNextLevel()
     {
-        int pointDifference = currentLevelPoint() - requiredLevelPointForLevel(currentLevel());
-        return pointDifference;
+        return currentLevelPoint() - requiredLevelPointForLevel(currentLevel());
     }
 
     public static int currentEventLevel(string league)
@@ -195,30 +193,22 @@ public static class TheManager
 
     public static int currentLevelPoint()
     {
-        int level = PlayerPrefs.GetInt(PlayerPrefs.GetString("CurrentPlayerName") + "LevelPoint");
-
-        return level;
+        return PlayerPrefs.GetInt(PlayerPrefs.GetString("CurrentPlayerName") + "LevelPoint");
     }
 
     public static int currentCup()
     {
-        int cup = PlayerPrefs.GetInt(PlayerPrefs.GetString("CurrentPlayerName") + "Cup");
-
-        return cup;
+        return PlayerPrefs.GetInt(PlayerPrefs.GetString("CurrentPlayerName") + "Cup");
     }
 
     public static int cupDifference()
     {
-        int cupDifference = requiredCups[Mathf.Min(currentEventLevel(currentLeague(currentCup())) + 1, requiredCups.Length - 1)] - requiredCups[currentEventLevel(currentLeague(currentCup()))];
-
-        return cupDifference;
+        return requiredCups[Mathf.Min(currentEventLevel(currentLeague(currentCup())) + 1, requiredCups.Length - 1)] - requiredCups[currentEventLevel(currentLeague(currentCup()))];
     }
 
     public static int cupTowardsNextLeague()
     {
-        int cupDifference = currentCup() - requiredCups[currentEventLevel(currentLeague(currentCup()))];
-
-        return cupDifference;
+        return currentCup() - requiredCups[currentEventLevel(currentLeague(currentCup()))];
     }
 
     public static string currentLeague(int cup)
@@ -238,43 +228,32 @@ public static class TheManager
 
     public static float currentCarAttraction()
     {
-        float attraction = PlayerPrefs.GetFloat(currentCar + "CurrentCarAttraction");
-
-        return attraction;
+        return PlayerPrefs.GetFloat(currentCar + "CurrentCarAttraction");
     }
 
     public static float currentCarPointMultiplier()
     {
-        float pointMultiplier = PlayerPrefs.GetFloat(currentCar + "CurrentCarPointMultiplier");
-
-        return pointMultiplier;
+        return PlayerPrefs.GetFloat(currentCar + "CurrentCarPointMultiplier");
     }
 
     public static int partPrice(int price)
     {
-        int partPrice = Mathf.RoundToInt(Mathf.Pow(currentEventLevel(currentLeague(currentCup())), 1.5f) * price);
-
-        return partPrice;
+        return Mathf.RoundToInt(Mathf.Pow(currentEventLevel(currentLeague(currentCup())), 1.5f) * price);
     }
 
     public static int paintPrice(int price)
     {
-        int partPrice = Mathf.RoundToInt(currentEventLevel(currentLeague(currentCup())) * price);
-
-        return partPrice;
+        return Mathf.RoundToInt(currentEventLevel(currentLeague(currentCup())) * price);
     }
 
     public static int performancePackRequiredLevel(int packLevel)
     {
-        int requiredLevel = Mathf.RoundToInt(packLevel * 2 - 1);
-
-        return requiredLevel;
+        return Mathf.RoundToInt(packLevel * 2 - 1);
     }
 
     public static float stockCarViewDistance()
     {
-        float viewDistance = PlayerPrefs.GetFloat(currentCar + "StockCarViewDistance");
-        return viewDistance;
+        return PlayerPrefs.GetFloat(currentCar + "StockCarViewDistance");
     }
     #endregion
 
@@ -1109,9 +1088,7 @@ public static class TheManager
 
     public static float currentLevelPointMultiplier()
     {
-        float pointMultiplier = currentCarPointMultiplier() * ((currentCarAttraction() + 100f) / 100f);
-
-        return pointMultiplier;
+        return currentCarPointMultiplier() * ((currentCarAttraction() + 100f) / 100f);
     }
 
     public static int bonusCashForLeague(int leagueNo)
