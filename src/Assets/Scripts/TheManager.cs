@@ -92,7 +92,7 @@ public static class TheManager
     public static Material diskMat;
     public static Material diskMatDiffuse;
 
-    private static GameObject p;
+    private static GameObject part;
     private static GameObject currentPartsPosition;
     private static GameObject[] currentWheelPositions;
     private static PartKeeperSimple currentPartKeeperSimple;
@@ -532,39 +532,39 @@ public static class TheManager
         currentPartsPosition = currentPartKeeperSimple.partsParentPosition;
         currentWheelPositions = currentPartKeeperSimple.wheelPositions;
 
-        p = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/" + currentCarID + "/BackBumpers/" + currentBackBumperID + "_bbp"), currentPartsPosition.transform.position, currentPartsPosition.transform.rotation, currentPartsPosition.transform);
-        p.transform.localScale = Vector3.one;
+        part = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/" + currentCarID + "/BackBumpers/" + currentBackBumperID + "_bbp"), currentPartsPosition.transform.position, currentPartsPosition.transform.rotation, currentPartsPosition.transform);
+        part.transform.localScale = Vector3.one;
 
-        p = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/" + currentCarID + "/FrontBumpers/" + currentFrontBumperID + "_fbp"), currentPartsPosition.transform.position, currentPartsPosition.transform.rotation, currentPartsPosition.transform);
-        p.transform.localScale = Vector3.one;
+        part = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/" + currentCarID + "/FrontBumpers/" + currentFrontBumperID + "_fbp"), currentPartsPosition.transform.position, currentPartsPosition.transform.rotation, currentPartsPosition.transform);
+        part.transform.localScale = Vector3.one;
 
-        p = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/" + currentCarID + "/Hoods/" + currentHoodID + "_hp"), currentPartsPosition.transform.position, currentPartsPosition.transform.rotation, currentPartsPosition.transform);
-        p.transform.localScale = Vector3.one;
+        part = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/" + currentCarID + "/Hoods/" + currentHoodID + "_hp"), currentPartsPosition.transform.position, currentPartsPosition.transform.rotation, currentPartsPosition.transform);
+        part.transform.localScale = Vector3.one;
 
-        p = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/" + currentCarID + "/Misc/Misc"), currentPartsPosition.transform.position, currentPartsPosition.transform.rotation, currentPartsPosition.transform);
-        p.transform.localScale = Vector3.one;
+        part = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/" + currentCarID + "/Misc/Misc"), currentPartsPosition.transform.position, currentPartsPosition.transform.rotation, currentPartsPosition.transform);
+        part.transform.localScale = Vector3.one;
 
         if (!menu)
         {
-            rcc_controller.SteeringWheel = p.GetComponent<MiscPartKeeper>().steeringWheel.transform;
-            rcc_controller.speedArrow = p.GetComponent<MiscPartKeeper>().speedometerParent.GetComponent<SpeedometerKeeper>().speedArrow;
-            rcc_controller.rpmArrow = p.GetComponent<MiscPartKeeper>().speedometerParent.GetComponent<SpeedometerKeeper>().rpmArrow;
+            rcc_controller.SteeringWheel = part.GetComponent<MiscPartKeeper>().steeringWheel.transform;
+            rcc_controller.speedArrow = part.GetComponent<MiscPartKeeper>().speedometerParent.GetComponent<SpeedometerKeeper>().speedArrow;
+            rcc_controller.rpmArrow = part.GetComponent<MiscPartKeeper>().speedometerParent.GetComponent<SpeedometerKeeper>().rpmArrow;
         }
 
-        p = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/" + currentCarID + "/SidePanels/" + currentSidePanelID + "_spp"), currentPartsPosition.transform.position, currentPartsPosition.transform.rotation, currentPartsPosition.transform);
-        p.transform.localScale = Vector3.one;
+        part = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/" + currentCarID + "/SidePanels/" + currentSidePanelID + "_spp"), currentPartsPosition.transform.position, currentPartsPosition.transform.rotation, currentPartsPosition.transform);
+        part.transform.localScale = Vector3.one;
 
-        p = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/" + currentCarID + "/WideBodies/" + currentWideBodyID + "_wbp"), currentPartsPosition.transform.position, currentPartsPosition.transform.rotation, currentPartsPosition.transform);
-        p.transform.localScale = Vector3.one;
+        part = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/" + currentCarID + "/WideBodies/" + currentWideBodyID + "_wbp"), currentPartsPosition.transform.position, currentPartsPosition.transform.rotation, currentPartsPosition.transform);
+        part.transform.localScale = Vector3.one;
 
-        p = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/RoofScoops/" + currentRoofScoopID + "_rsp"), currentPartKeeperSimple.roofScoopPosition.position, currentPartKeeperSimple.roofScoopPosition.rotation, currentPartKeeperSimple.roofScoopPosition);
-        p.transform.localScale = Vector3.one;
+        part = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/RoofScoops/" + currentRoofScoopID + "_rsp"), currentPartKeeperSimple.roofScoopPosition.position, currentPartKeeperSimple.roofScoopPosition.rotation, currentPartKeeperSimple.roofScoopPosition);
+        part.transform.localScale = Vector3.one;
 
-        p = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/" + currentCarID + "/Spoilers/" + currentSpoilerID + "_spoilerp"), currentPartsPosition.transform.position, currentPartsPosition.transform.rotation, currentPartsPosition.transform);
-        p.transform.localScale = Vector3.one;
+        part = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/" + currentCarID + "/Spoilers/" + currentSpoilerID + "_spoilerp"), currentPartsPosition.transform.position, currentPartsPosition.transform.rotation, currentPartsPosition.transform);
+        part.transform.localScale = Vector3.one;
 
-        p = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/" + currentCarID + "/Windows/WindowsParent"), currentPartsPosition.transform.position, currentPartsPosition.transform.rotation, currentPartsPosition.transform);
-        p.transform.localScale = Vector3.one;
+        part = GameObject.Instantiate(Resources.Load<GameObject>("CarParts/" + currentCarID + "/Windows/WindowsParent"), currentPartsPosition.transform.position, currentPartsPosition.transform.rotation, currentPartsPosition.transform);
+        part.transform.localScale = Vector3.one;
 
         rims[0] = GameObject.Instantiate(Resources.Load<GameObject>("Wheels/Rims/" + currentRimType + "/" + currentRimID), currentWheelPositions[0].transform.position, Quaternion.Euler(0, 0, 0), currentWheelPositions[0].transform);
         rims[1] = GameObject.Instantiate(Resources.Load<GameObject>("Wheels/Rims/" + currentRimType + "/" + currentRimID), currentWheelPositions[1].transform.position, Quaternion.Euler(0, 180, 0), currentWheelPositions[1].transform);
@@ -1004,9 +1004,9 @@ public static class TheManager
 
     public static void InstantiateRccCamera()
     {
-        GameObject camPrefab = GameObject.Instantiate(Resources.Load<GameObject>("RCCCamera"));
+        GameObject cameraObject = GameObject.Instantiate(Resources.Load<GameObject>("RCCCamera"));
 
-        rcc_camera = camPrefab.GetComponent<RCC_Camera>();
+        rcc_camera = cameraObject.GetComponent<RCC_Camera>();
     }
 
     public static void SetBrakeMaterial(float emmissive)

@@ -514,12 +514,12 @@ public class TuningManager : MonoBehaviour
 
         float currentWideBodyWidth = PlayerPrefs.GetFloat("" + TheManager.currentCar + "CurrentWideBodyWidth");
 
-        Vector3 value = new Vector3(currentWideBodyWidth * TheManager.widthFactorForWideBodies, 0, 0);
+        Vector3 offset = new Vector3(currentWideBodyWidth * TheManager.widthFactorForWideBodies, 0, 0);
 
-        currentPartKeeper.wheelPositions[0].transform.localPosition -= value;
-        currentPartKeeper.wheelPositions[1].transform.localPosition += value;
-        currentPartKeeper.wheelPositions[2].transform.localPosition -= value;
-        currentPartKeeper.wheelPositions[3].transform.localPosition += value;
+        currentPartKeeper.wheelPositions[0].transform.localPosition -= offset;
+        currentPartKeeper.wheelPositions[1].transform.localPosition += offset;
+        currentPartKeeper.wheelPositions[2].transform.localPosition -= offset;
+        currentPartKeeper.wheelPositions[3].transform.localPosition += offset;
 
         TheManager.SetPartColors();
 
@@ -2806,7 +2806,7 @@ public class TuningManager : MonoBehaviour
         currentArrayNumber += currentDirection;
         if (currentTuningType == "BodyParts")
         {
-            iTween.MoveTo(partSelectorDots, iTween.Hash("y", currentArrayNumber * 80, "time", 0.5, "isLocal", true));
+            iTween.MoveTo(partSelectorDots, iTween.Hash("y", currentArrayNumber * dotDistance, "time", 0.5, "isLocal", true));
             
             
             if (!rimEditing)
@@ -2846,7 +2846,7 @@ public class TuningManager : MonoBehaviour
 
         if(currentTuningType == "Visual")
         {
-            iTween.MoveTo(partSelectorDots, iTween.Hash("y", currentArrayNumber * 80, "time", 0.5, "isLocal", true));
+            iTween.MoveTo(partSelectorDots, iTween.Hash("y", currentArrayNumber * dotDistance, "time", 0.5, "isLocal", true));
             UpdateShowingTexture();
             if (currentArrayNumber == currentArrayNumberToRemember)
             {
@@ -3075,9 +3075,9 @@ public class TuningManager : MonoBehaviour
         }
     }
 
-    string PackageSelectorName(int packNumbert, int difference)
+    string PackageSelectorName(int packNumber, int difference)
     {
-        switch (packNumbert)
+        switch (packNumber)
         {
             case 0:
                 return "STOCK";
