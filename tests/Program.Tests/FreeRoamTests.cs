@@ -84,6 +84,12 @@ public class FreeRoamTests
 		Play.Run("click MenuController.PlayGame");
 		Assert.Equal("1", Play.Show("Time.timeScale"));
 		Assert.Equal("False", Play.Show("MenuController.pauseParent.activeSelf"));
+
+		// Now and then a pause shows an ad.
+		UnityEngine.Random.InitState(1);
+		int ads = AppAdvisory.Ads.AdsManager.instance.interstitialCalls;
+		for (int i = 0; i < 50; i++) Play.Run("click MenuController.PauseGame", "click MenuController.PlayGame");
+		Assert.True(AppAdvisory.Ads.AdsManager.instance.interstitialCalls > ads);
 	}
 
 	[Fact]

@@ -35,6 +35,12 @@ public class TuningShopTests
 		Play.Run("click TuningManager.GoBack");
 		Assert.Equal("True", Play.Show("TuningManager.mainParent.activeSelf"));
 		Assert.Equal("False", Play.Show("TuningManager.tuningParent.activeSelf"));
+
+		// Now and then the way back to the main menu shows an ad.
+		UnityEngine.Random.InitState(1);
+		int ads = AppAdvisory.Ads.AdsManager.instance.interstitialCalls;
+		for (int i = 0; i < 50; i++) Play.Run("click TuningManager.ClickedCenterButton", "click TuningManager.GoBack");
+		Assert.True(AppAdvisory.Ads.AdsManager.instance.interstitialCalls > ads);
 	}
 
 	[Fact]

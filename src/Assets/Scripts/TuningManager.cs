@@ -2600,7 +2600,7 @@ public class TuningManager : MonoBehaviour
 
         iTween.RotateTo(cameraRotatePivot, iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 1, "easeType", "easeInOutCubic", "islocal", true));
 
-        if(Random.Range(0,10) > 9)
+        if(Random.Range(0,10) > 8)
         {
             AppAdvisory.Ads.AdsManager.instance.ShowInterstitial();
         }
