@@ -18,8 +18,11 @@ public class EventTests
 	public void SpeedCameraPaysAtTheRequiredSpeedAndGoes()
 	{
 		Drive();
+		Play.Run("set TheManager.currentEventParent.EventKeeper.speedCameras[0].transform.eulerAngles 10,90,0");
 		Play.Run("set RCC_CarControllerV3.speed 130", "trigger SpeedCamera");
 		Assert.Equal("41700", Play.Pref("P1Cash"));
+		// The camera looks back at the car from the speed camera, tilted as the speed camera is.
+		Assert.Equal("(10.00, 270.00, 0.00)", Play.Show("TheManager.rcc_camera.transform.eulerAngles"));
 		Assert.Equal("65", Play.Pref("P1Cup"));
 		Assert.Equal("1", Play.Pref("P1TotalWin"));
 		Assert.Equal("1", Play.Pref("P12SpeedCamera1"));

@@ -146,6 +146,13 @@ public class TuningShopTests
 		Assert.Equal("Legendary", Play.Pref("0101CurrentVinylType"));
 		Assert.Equal("001", Play.Pref("0101CurrentVinylName"));
 		Assert.Equal("0;1;1;1", Play.Pref("0101CurrentVinylColor"));
+		// A plain vinyl, once installed, shows as installed when its list opens again.
+		Play.Run("click TuningManager.GoBack", "click TuningManager.SelectButton \"PLAIN VINYLS\"", "set TuningManager.currentDirection 1",
+			"click TuningManager.SelectorArrow", "click TuningManager.AskConfirmation", "click TuningManager.ApplyChanges",
+			"click TuningManager.GoBack", "click TuningManager.GoBack", "click TuningManager.SelectButton \"PLAIN VINYLS\"", "click TuningManager.SelectorArrow",
+			"set TuningManager.currentDirection -1", "click TuningManager.SelectorArrow");
+		Assert.Equal("True", Play.Show("TuningManager.installedSprite.activeSelf"));
+		Assert.Equal("False", Play.Show("TuningManager.costParent.activeSelf"));
 
 		Play.Run("click TuningManager.GoBack", "click TuningManager.GoBack", "click TuningManager.SelectButton \"WINDOW TINT\"",
 			"click TuningManager.SelectButton \"SIDE WINDOW TINT\"", "click TuningColorSetter.SetSaturationBrightness 0,0");

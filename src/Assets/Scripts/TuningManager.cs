@@ -1751,6 +1751,7 @@ public class TuningManager : MonoBehaviour
                     if (currentShowingTextures[i].name == TheManager.currentVinylID)
                     {
                         currentArrayNumber = i;
+                        currentArrayNumberToRemember = i;
                     }
                 }
                 else
